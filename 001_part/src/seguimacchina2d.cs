@@ -1,0 +1,47 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+[AddComponentMenu("Camera-Control/Smooth Look At")]
+public class seguimacchina2d : MonoBehaviour
+{
+    public Transform target;
+    public float damping;
+    public bool smooth;
+    public seguimacchina2d()
+    {
+        damping = 6f;
+        smooth = true;
+    }
+    
+    public virtual void Start()
+    {
+        if (GetComponent<Rigidbody>()) GetComponent<Rigidbody>().freezeRotation = true;
+    }
+    
+    /// <summary>
+    /// Runs after every Update, so the camera uses the target's final position for this frame.
+    /// </summary>
+    public virtual void LateUpdate()
+    {
+        // A missing or destroyed target leaves the camera still.
+        if (target)
+        {
+            // Worked example: a target at (10, 0, 5) puts the camera at (14, 6, -2).
+            float x = target.position.x + 4f;
+            Vector3 position = transform.position;
+            position.x = x;
+            transform.position = position;
+
+            float y = target.position.y + 6f;
+            position = transform.position;
+            position.y = y;
+            transform.position = position;
+
+            float z = target.position.z - 7f;
+            position = transform.position;
+            position.z = z;
+            transform.position = position;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+/// <summary>
+/// Holds a terrain id string with no behaviour.
+/// </summary>
+public class EasyRoads3DTerrainID : MonoBehaviour
+{
+    public string terrainid;
+}

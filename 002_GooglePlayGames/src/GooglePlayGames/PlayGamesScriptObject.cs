@@ -1,0 +1,8 @@
+using System;
+
+namespace GooglePlayGames {
+    /// <summary>
+    /// Reports progress for an id; the callback receives a boolean result.
+    /// </summary>
+    internal delegate void ReportProgress(string id, double progress, Action<bool> callback);
+}
