@@ -257,6 +257,8 @@ public class JFinish : MonoBehaviour
 			soldi= distanza + tempo*75;
 			PlayerPrefs.SetInt("soldi",PlayerPrefs.GetInt("soldi")+soldi);
 			conteggio= true;
+			//the race is over: the touch pads stop
+			GameObject.Find("CONTROLLI").SendMessage("OnEndGame");
 			
 		}
 		

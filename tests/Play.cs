@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A test plays the game as the example does: a fresh start on the menu with its own PlayerPrefs
+/// file (holding the given keys), then typed commands.
+/// </summary>
+public abstract class Play : IDisposable
+{
+	readonly string prefs = Path.GetTempFileName();
+
+	protected void Start(params (string key, object value)[] saved)
+	{
+		File.WriteAllLines(prefs, saved.Select(p => p.key + (p.value is int ? " int " : " float ") + Convert.ToString(p.value, System.Globalization.CultureInfo.InvariantCulture)));
+		Program.Start(prefs);
+	}
+
+	protected static void Do(params string[] commands)
+	{
+		foreach (var c in commands)
+			Program.Run(c);
+	}
+
+	/// <summary>The visible controls of the last OnGUI pass that read this text.</summary>
+	protected static GUI.Drawn[] Drawn(string text) { return Engine.drawn.Where(d => d.visible && d.text == text).ToArray(); }
+
+	protected static bool Shows(string text) { return Drawn(text).Length > 0; }
+
+	protected static T Find<T>(string name) where T : Component { return Engine.objects.First(g => g.name == name).GetComponent<T>(); }
+
+	public void Dispose()
+	{
+		Assert.Empty(Engine.errors);
+		File.Delete(prefs);
+	}
+}
