@@ -10,6 +10,6 @@ public class MenuTests : Play
 		Do("click 1165 360", "click 1165 360");
 		Assert.Equal(2, PlayerPrefs.GetInt("macchina"));
 		for (int i = 0; i < 5; i++)
-			Assert.Equal(i == 2, Engine.objects.Find(g => g.name == "car " + i).activeSelf);
+			Assert.Equal(i == 2, Object("car " + i).activeSelf);
 	}
 }

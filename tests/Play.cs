@@ -8,7 +8,7 @@ using Xunit;
 
 /// <summary>
 /// A test plays the game as the example does: a fresh start on the menu with its own PlayerPrefs
-/// file (holding the given keys), then typed commands.
+/// file (holding the given keys), then typed commands. No script may throw.
 /// </summary>
 public abstract class Play : IDisposable
 {
@@ -18,6 +18,14 @@ public abstract class Play : IDisposable
 	{
 		File.WriteAllLines(prefs, saved.Select(p => p.key + (p.value is int ? " int " : " float ") + Convert.ToString(p.value, System.Globalization.CultureInfo.InvariantCulture)));
 		Program.Start(prefs);
+	}
+
+	/// <summary>Starts on the menu, then loads a track (1 to 10) and lets its countdown run out.</summary>
+	protected void Race(int track = 1, params (string key, object value)[] saved)
+	{
+		Start(saved);
+		Engine.Load(track + 1);
+		Do("seconds 4.6");
 	}
 
 	protected static void Do(params string[] commands)
@@ -31,7 +39,11 @@ public abstract class Play : IDisposable
 
 	protected static bool Shows(string text) { return Drawn(text).Length > 0; }
 
-	protected static T Find<T>(string name) where T : Component { return Engine.objects.First(g => g.name == name).GetComponent<T>(); }
+	protected static GameObject Object(string name) { return Engine.objects.First(g => g.name == name); }
+
+	protected static T Find<T>(string name) where T : Component { return Object(name).GetComponent<T>(); }
+
+	protected static JControlledCar Car { get { return Find<JControlledCar>("car"); } }
 
 	public void Dispose()
 	{
