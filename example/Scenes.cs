@@ -91,7 +91,7 @@ public static class Scenes
 	static void Track()
 	{
 		var ground = Make("ground", 0, -0.5f, 200);
-		Box(ground, 60, 1, 1000, false);
+		Box(ground, 400, 1, 1000, false);
 		ground.AddComponent<EasyRoads3DTerrainID>().terrainid = "ground";
 
 		var finish = Make("finish");

@@ -195,8 +195,8 @@ public class JControlledCar : JCar {
 					luci.SetActive(true);
 					retro.SetActive(false);
 					tempofren += Time.deltaTime;
-					// Holding the brake ramps accel from 0.45 to -0.8 over 3 s.
-					accel = Mathf.Lerp(0.45f * moltiplicatoreaccel, -0.8f * moltiplicatoreaccel, tempofren / 3f);
+					// Holding the brake ramps accel from -0.45 to -0.8 over 3 s.
+					accel = Mathf.Lerp(-0.45f * moltiplicatoreaccel, -0.8f * moltiplicatoreaccel, tempofren / 3f);
 					this.rigidbody.drag = Mathf.Lerp(1.2f,0.7f,test);
 					torque = potenzamotore* velocitamax * 4.5f;
 				
