@@ -18,6 +18,7 @@ public abstract class Play : IDisposable
 	{
 		File.WriteAllLines(prefs, saved.Select(p => p.key + (p.value is int ? " int " : " float ") + Convert.ToString(p.value, System.Globalization.CultureInfo.InvariantCulture)));
 		Program.Start(prefs);
+		if (FB.IsLoggedIn) FB.Logout();
 	}
 
 	/// <summary>Starts on the menu, then loads a track (1 to 10) and lets its countdown run out.</summary>

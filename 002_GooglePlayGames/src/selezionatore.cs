@@ -312,8 +312,7 @@ public class selezionatore : MonoBehaviour {
 					
 					
 					// Cycles the cameras in the order external, far, nose, front, then back to
-					// external, and saves each step. This order differs from the value meaning
-					// used in Start.
+					// external, and saves each step with the value meaning used in Start.
 					if(PlayerPrefs.GetInt("camera",1) == 0){
 						
 						cameraesterna.SetActive(false);
@@ -329,7 +328,7 @@ public class selezionatore : MonoBehaviour {
 						camerafar.SetActive(false);
 						cameramuso.SetActive(true);
 						cameradavanti.SetActive(false);
-						PlayerPrefs.SetInt("camera",PlayerPrefs.GetInt("camera") + 1);
+						PlayerPrefs.SetInt("camera",PlayerPrefs.GetInt("camera",1) + 1);
 						
 					}    else if(PlayerPrefs.GetInt("camera",1) == 2){       //camera davanti
 						

@@ -56,6 +56,7 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			Physics.overlaps.Clear();
+			Social.scores.Clear();
 			GUI.Reset();
 			PlayerPrefs.Open(prefsPath);
 		}
