@@ -52,7 +52,7 @@ public static class Program
 				if (found == null) Console.WriteLine("nothing drawn reads \"" + rest + "\"");
 				else Click(found.clip.center.x, found.clip.center.y);
 				break;
-			case "touch": Input.touches = Input.touches.Concat(new[] { new Touch { position = new Vector2(n[0], n[1]), fingerId = Input.touches.Length } }).ToArray(); break;
+			case "touch": Input.touches = Input.touches.Concat(new[] { new Touch { position = new Vector2(n[0], n[1]) } }).ToArray(); break;
 			case "release": Input.touches = new Touch[0]; break;
 			case "tilt": Input.acceleration = new Vector3(n[0], 0, -1); break;
 			case "axis": Input.SetAxis(rest.Split(' ')[0], n.Last()); break;

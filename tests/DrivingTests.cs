@@ -6,9 +6,6 @@ public class DrivingTests : Play
 	/// <summary>The car's speed along its heading, units/s (negative backing up).</summary>
 	static float Forward(JCar car) { return Vector3.Dot(car.rigidbody.velocity, car.transform.forward); }
 
-	/// <summary>Heading in degrees, -180 to 180, positive to the right.</summary>
-	static float Yaw(JCar car) { return (car.transform.eulerAngles.y + 540) % 360 - 180; }
-
 	[Fact]
 	public void FittedLevelsTuneTheCar()
 	{

@@ -3,9 +3,6 @@ using Xunit;
 
 public class PadTests : Play
 {
-	/// <summary>Heading in degrees, -180 to 180, positive to the right.</summary>
-	static float Yaw(JCar car) { return (car.transform.eulerAngles.y + 540) % 360 - 180; }
-
 	static FirstPersonControl Pads { get { return Find<FirstPersonControl>("CONTROLLI"); } }
 
 	static void AssertNoFinger()

@@ -46,6 +46,9 @@ public abstract class Play : IDisposable
 
 	protected static JControlledCar Car { get { return Find<JControlledCar>("car"); } }
 
+	/// <summary>Heading in degrees, -180 to 180, positive to the right.</summary>
+	protected static float Yaw(JCar car) { return (car.transform.eulerAngles.y + 540) % 360 - 180; }
+
 	public void Dispose()
 	{
 		Assert.Empty(Engine.errors);

@@ -11,7 +11,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum LightShadows { None, Hard, Soft }
+	public enum LightShadows { None, Hard }
 
 	public class Flare : Object { }
 
@@ -120,9 +120,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level;
-		public static void SetQualityLevel(int index) { level = index; }
-		public static int GetQualityLevel() { return level; }
+		public static void SetQualityLevel(int index) { }
 	}
 
 	public class AudioClip : Object

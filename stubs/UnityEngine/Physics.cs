@@ -17,7 +17,7 @@ namespace UnityEngine
 		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration }
 
 	public class Rigidbody : Component
 	{
@@ -34,10 +34,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
-			if (mode == ForceMode.Force) acceleration += force / mass;
-			else if (mode == ForceMode.Acceleration) acceleration += force;
-			else if (mode == ForceMode.Impulse) velocity += force / mass;
-			else velocity += force;
+			acceleration += mode == ForceMode.Force ? force / mass : force;
 		}
 
 		internal void Step(float dt)
@@ -67,7 +64,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public Vector3 center;
 		public Vector3 size = new Vector3(1, 1, 1);
 
 		public Rigidbody attachedRigidbody
@@ -79,8 +75,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal Vector3 min { get { return transform.position + center - size / 2; } }
-		internal Vector3 max { get { return transform.position + center + size / 2; } }
+		internal Vector3 min { get { return transform.position - size / 2; } }
+		internal Vector3 max { get { return transform.position + size / 2; } }
 
 		internal bool Overlaps(Collider o)
 		{
@@ -102,13 +98,11 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public struct RaycastHit
 	{
 		public float distance;
-		public Vector3 point;
 		public Collider collider;
 	}
 
@@ -181,7 +175,7 @@ namespace UnityEngine
 					&& Slab(origin.y, d.y, c.min.y, c.max.y, ref near, ref far)
 					&& Slab(origin.z, d.z, c.min.z, c.max.z, ref near, ref far)
 					&& near < hitInfo.distance)
-					hitInfo = new RaycastHit { distance = near, point = origin + d * near, collider = c };
+					hitInfo = new RaycastHit { distance = near, collider = c };
 			}
 			return hitInfo.collider != null;
 		}

@@ -38,7 +38,6 @@ namespace UnityEngine
 	{
 		/// <summary>Screen point, GUI coordinates (y down).</summary>
 		public Vector2 position;
-		public int fingerId;
 	}
 
 	public static class Input
@@ -161,10 +160,8 @@ namespace UnityEngine
 	{
 		public class LocalUser
 		{
-			public bool authenticated;
 			public void Authenticate(Action<bool> callback)
 			{
-				authenticated = true;
 				Console.WriteLine("signed in to the leaderboard");
 				callback(true);
 			}
