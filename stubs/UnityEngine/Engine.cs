@@ -19,7 +19,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>One level: its index, name and the code that creates its objects.</summary>
-		public class Level
+		internal class Level
 		{
 			public int index;
 			public string name;
