@@ -121,7 +121,7 @@ namespace UnityEngine
 				foreach (var c in g.components.ToArray())
 				{
 					var m = c as MonoBehaviour;
-					if (m != null && m.enabled && m.awakeCalled && g.activeInHierarchy && objects.Contains(g))
+					if (m != null && m.enabled && m.awakeCalled && g.activeInHierarchy)
 						yield return m;
 				}
 		}
@@ -188,7 +188,7 @@ namespace UnityEngine
 			var due = routines.Where(r => r.endOfFrame == endOfFrame).ToList();
 			routines = routines.Except(due).ToList();
 			foreach (var r in due)
-				if (objects.Contains(r.owner.gameObject) && r.owner.gameObject.activeInHierarchy)
+				if (r.owner.gameObject.activeInHierarchy)
 					Resume(r);
 		}
 	}

@@ -94,10 +94,10 @@ namespace UnityEngine
 		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
 
 		/// <summary>Calls the named method on every script of this object.</summary>
-		public void SendMessage(string methodName)
+		public void SendMessage(string methodName, params object[] args)
 		{
 			foreach (var c in components.ToArray())
-				Engine.Send(c, methodName);
+				Engine.Send(c, methodName, args);
 		}
 
 		/// <summary>Active objects only, as in Unity.</summary>

@@ -135,30 +135,23 @@ namespace UnityEngine
 						continue;
 					if (a.isTrigger || b.isTrigger)
 					{
-						Tell(a.gameObject, "OnTriggerEnter", b);
-						Tell(b.gameObject, "OnTriggerEnter", a);
+						a.gameObject.SendMessage("OnTriggerEnter", b);
+						b.gameObject.SendMessage("OnTriggerEnter", a);
 					}
 					else
 					{
-						Tell(a.gameObject, "OnCollisionEnter", new Collision { collider = b });
-						Tell(b.gameObject, "OnCollisionEnter", new Collision { collider = a });
+						a.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = b });
+						b.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = a });
 					}
 				}
 			foreach (var gone in overlaps.Where(p => !now.Contains(p)).ToList())
 				if (!gone.Item1.isTrigger && !gone.Item2.isTrigger)
 				{
-					Tell(gone.Item1.gameObject, "OnCollisionExit", new Collision { collider = gone.Item2 });
-					Tell(gone.Item2.gameObject, "OnCollisionExit", new Collision { collider = gone.Item1 });
+					gone.Item1.gameObject.SendMessage("OnCollisionExit", new Collision { collider = gone.Item2 });
+					gone.Item2.gameObject.SendMessage("OnCollisionExit", new Collision { collider = gone.Item1 });
 				}
 			overlaps.Clear();
 			overlaps.UnionWith(now);
-		}
-
-		static void Tell(GameObject g, string message, object arg)
-		{
-			foreach (var c in g.components.ToArray())
-				if (c is MonoBehaviour && ((MonoBehaviour)c).enabled)
-					Engine.Send(c, message, arg);
 		}
 
 		/// <summary>Hits the nearest box that is not a trigger, passing over a box that holds the origin.</summary>
