@@ -150,12 +150,15 @@ public class DrivingTests : Play
 		Assert.True(steering.yaw > stock.yaw * 1.1f);
 	}
 
-	[Fact]
-	public void SpeedStaysUnderTheCap()
+	/// <summary>The stock first car, and the last car with its engine at level 4: each reaches its own cap.</summary>
+	[Theory]
+	[InlineData(0, 960)]
+	[InlineData(4, 1200)]
+	public void SpeedStaysUnderTheCap(int macchina, int torque)
 	{
-		Race();
+		Race(1, ("macchina", macchina), ("speed_motore", 4));
 		var car = Car;
-		float cap = 60 * 960 / 1000f, top = 0;
+		float cap = 60 * torque / 1000f, top = 0;
 		Do("axis Vertical 1");
 		for (int i = 0; i < 1500; i++)
 		{

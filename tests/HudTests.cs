@@ -75,6 +75,9 @@ public class HudTests : Play
 		Assert.Equal(sky == "night" ? "night flare" : "day flare", Find<Light>("Sun").flare.name);
 		Assert.Equal(sky == "night", Object("luci notte").activeSelf);
 		Assert.Equal(fog, RenderSettings.fogDensity);
+		PlayerPrefs.SetInt("orario", 0);
+		Engine.Load(2);
+		Assert.Equal(new Color(), RenderSettings.ambientLight);
 	}
 
 	[Fact]

@@ -27,6 +27,8 @@ public class RaceTests : Play
 		Assert.Equal(1000 + gained, PlayerPrefs.GetInt("soldi"));
 		Assert.Equal(1, Find<gestorepubblcita>("Analytics").mostrate);
 		Assert.True(Shows("menu") && Shows("quit"));
+		Do($"seconds {saved + 2}");
+		Assert.True(Shows("congratulations") && !Find<JFinish>("finish").perso);
 		Do("press reload");
 		Assert.Equal("splash", Application.loadedLevelName);
 	}

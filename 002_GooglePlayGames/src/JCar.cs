@@ -41,7 +41,7 @@ public class JCar : MonoBehaviour
 	public float moltiplicatoreaccel = 1;		// throttle factor
 	public JWheelType wheelDrive = JWheelType.All;
 	public float[] gears = { -3f, 3f, 2.1f, 1.5f, 1.1f, 0.8f };	// ratios; gear 0 is reverse
-	public float maxRPM = 4500;					// the motor gives no more drive past this
+	public float maxRPM = 5400;					// the motor gives no more drive past this
 	public float suspension = 1;				// reach of the suspension below the body's centre
 	public float stiffness = 64;				// spring: upward acceleration per unit of compression
 	public float tyreDamping = 6;				// the tyres' own damping, per unit of mass

@@ -77,8 +77,8 @@ public class JShowDirection : MonoBehaviour {
 				direzione.fontSize = Screen.width / 25;
 				GUI.Label (new Rect (Screen.width * 0.25f,Screen.height * 0.25f,Screen.width * 0.5f,Screen.height * .5f),"wrong way", direzione);
 			}
-			// Running out of time ends the run as lost. This is checked only while not paused.
-			if (temporimasto <= 0)
+			// Running out of time ends a run not yet over as lost. This is checked only while not paused.
+			if (temporimasto <= 0 && !finito.finito)
 			{
 				finito.finito = true;
 				finito.perso = true;

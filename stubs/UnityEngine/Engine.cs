@@ -73,6 +73,7 @@ namespace UnityEngine
 			loaded = level;
 			pending = null;
 			Time.LevelLoaded();
+			RenderSettings.LevelLoaded();
 			building = true;
 			try { level.build(); }
 			finally { building = false; }

@@ -116,6 +116,8 @@ namespace UnityEngine
 		public static Material skybox;
 		public static Color ambientLight;
 		public static float fogDensity;
+		/// <summary>A level load puts back the starting values, as a scene applies its own.</summary>
+		internal static void LevelLoaded() { skybox = null; ambientLight = new Color(); fogDensity = 0; }
 	}
 
 	public static class QualitySettings
