@@ -112,7 +112,8 @@ public class HudTests : Play
 		Turned("drive", 51, 0);
 		Turned("gear mode", 0, 0);
 		int distance = (int)car.TotalDistance;
-		Turned("dial 1", -(distance / 100 % 10 + distance % 100 * 0.06f) * 36, 0);
+		Assert.NotEqual(0, distance % 100);
+		Turned("dial 1", -(distance / 100 % 10 + distance % 100 / 100f) * 36, 0);
 	}
 
 	[Fact]

@@ -49,7 +49,7 @@ public class RaceTests : Play
 		Assert.Equal(50 + port + lap, clock.valoretempo);
 		Assert.True(Shows("lap  2 / 2"));
 		At(100, 200, 300, 0);
-		Do("seconds 2");
+		Do("seconds 3");
 		Assert.True(Find<JFinish>("finish").finito);
 		Assert.True(Shows("congratulations"));
 	}
@@ -104,7 +104,7 @@ public class RaceTests : Play
 		Assert.Equal(new Vector3(-1, 0, 0), Object("DirectionDisplay").transform.forward);
 		Do("seconds 44");
 		Assert.Equal("1", Text(0.1f));
-		Do("seconds 2.5");
+		Do("seconds 4");
 		Assert.True(Find<JFinish>("finish").perso);
 		Assert.True(Shows("     time is up"));
 	}
@@ -135,7 +135,7 @@ public class RaceTests : Play
 	{
 		Find<JFinish>("finish").maxround = 1;
 		At(0, 100, 200, 300, 0);
-		Do("seconds 2");
+		Do("seconds 3");
 	}
 
 	static int Reports() { return Social.scores.ContainsKey(Board) ? Social.scores[Board].Count : 0; }

@@ -164,10 +164,10 @@ public class FB_car : MonoBehaviour
 		buttonn.fontSize=Screen.width/50;
 		boxx.fontSize=Screen.width/50;
 		if(Application.loadedLevel==0&&PlayerPrefs.GetInt("macchina")==1){
-		// The "not enough money" message stays for 1.5 s of GUI time. OnGUI can run several times
-		// per frame, so the timer can advance faster than real time.
+		// The "not enough money" message stays for 1.5 s. OnGUI can run several times per frame, so
+		// the timer advances on the repaint alone.
 		if(labelattivo){
-		tempo=tempo+Time.deltaTime;
+		if(Event.current.type==EventType.Repaint) tempo=tempo+Time.deltaTime;
 		if(tempo<1.5f){
 			GUI.Label(new Rect(Screen.width*0.4f,Screen.height*0.35f,Screen.width*0.5f,Screen.height*0.5f),"not enough money",labell);
 		}else{

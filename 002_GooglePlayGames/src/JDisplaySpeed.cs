@@ -24,7 +24,7 @@ public class JDisplaySpeed : MonoBehaviour {
 		displayDistance /= 100;
 		for (int i = 0; i < dials.Length; i++) {
 			int digit = displayDistance % 10;
-			float dialsAngle = (digit + current * 0.06f) * 36;
+			float dialsAngle = (digit + current * 0.01f) * 36;
 			// Like an odometer carry, the roll passes upward only while lower dials show 9.
 			if (digit < 9)
 				current = 0;

@@ -232,6 +232,7 @@ public class JFinish : MonoBehaviour
 	{
 		// Example: t = 75.5 gives secs 15.5 and mins 1, shown as "1:15.50"; under ten seconds a
 		// "0" is added, as in "1:05.20".
+		t = Mathf.Round(t * 100f) / 100f;
 		float secs = Mathf.Repeat(t, 60f);
 		int mins = (int)(t/60f);
 		
@@ -334,6 +335,7 @@ public class JFinish : MonoBehaviour
 		
 		
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		
 		var wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");
@@ -363,13 +365,12 @@ public class JFinish : MonoBehaviour
 
 		//if  the player break his record
 		if(labelattivo){
-			// The "new record" banner stays for 3 seconds of OnGUI time, then the timer resets and
-			// the label turns off.
+			// The "new record" banner stays for 3 seconds, then the timer resets and the label
+			// turns off.
 			stile3.fontSize = Screen.width/18;
 
-			// OnGUI runs several times per frame, so adding deltaTime here makes the timer run
-			// faster than real time.
-			timer+=Time.deltaTime;
+			// OnGUI runs several times per frame, so the timer grows on the repaint alone.
+			if(Event.current.type==EventType.Repaint) timer+=Time.deltaTime;
 
 			if(timer<3f){
 			GUI.Label(new Rect(Screen.width * 0.25f, Screen.height * 0.04f, 
@@ -431,9 +432,8 @@ public class JFinish : MonoBehaviour
 		{
 			
 			finishmenu.displayGUI();
-			// tempofine also grows in finishmenuFunction, and OnGUI runs more than once per frame,
-			// so 2.6 and 4 are not real seconds.
-			tempofine += Time.deltaTime;
+			// tempofine grows once per frame, on the repaint, so 2.6 and 4 are seconds.
+			if(Event.current.type==EventType.Repaint) tempofine += Time.deltaTime;
 			if(tempofine>=2.6f && !mostrato)
 			{
 				// The menu slides in only once, after a short delay, and the ad waits for this
@@ -582,7 +582,6 @@ public class JFinish : MonoBehaviour
 				
 			}
 
-			tempofine += Time.deltaTime;
 			//the fondaments of the finish menu of every race of the game
 			stile2.fontSize = Screen.width/30;
 

@@ -122,9 +122,9 @@ style2.fontSize=Screen.width/60;
 style5.fontSize=Screen.width/60;
 style3.fontSize=Screen.width/50;
 style4.fontSize=Screen.width/50;
-// The "not enough money" label stays about 1.5 seconds, timed from its own draw calls.
+// The "not enough money" label stays about 1.5 seconds, timed from its own repaints.
 if(labelattivo){
-tempo+=Time.deltaTime;
+if(Event.current.type==EventType.Repaint) tempo+=Time.deltaTime;
 if(tempo<1.5f){
 GUI.Label(new Rect(Screen.width*0.4f,Screen.height*0.35f,Screen.width*0.5f,Screen.height*0.5f), "not enough money",style);
 }

@@ -168,7 +168,7 @@ public class agil_car : MonoBehaviour {
 		// while this is drawn.
 		if(labelattivo){
 
-			tempo = tempo + Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) tempo = tempo + Time.deltaTime;
 
 			if (tempo < 1.5f){
 

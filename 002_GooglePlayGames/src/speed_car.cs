@@ -171,7 +171,7 @@ public class speed_car : MonoBehaviour {
 		// The "not enough money" message stays up for 1.5 s of frames after a failed purchase,
 		// then resets.
 		if(labelattivo){//scritta errore soldi
-			tempo=tempo+Time.deltaTime;
+			if(Event.current.type==EventType.Repaint) tempo=tempo+Time.deltaTime;
 			
 			if(tempo<1.5f)//1.5 secondi visibile
 			{

@@ -130,8 +130,8 @@ void Start(){
 	
 	void OnGUI(){
 		
-		// A full-screen invisible button opens the chosen link on any tap.
-		if(rand!=1 && GUI.Button(new Rect(0,0,Screen.width,Screen.height),""))
+		// A full-screen invisible button opens the chosen link, if there is one, on any tap.
+		if(url!="" && GUI.Button(new Rect(0,0,Screen.width,Screen.height),""))
 		{
 			Application.OpenURL(url);
 		}

@@ -144,8 +144,8 @@ public class start_car : MonoBehaviour
      // LABEL soldi insufficienti
 	if (labelattivo)
 	{
-	// Advances once per OnGUI call and hides the message after 1.5 s of accumulated time.
-	tempo += Time.deltaTime;
+	// Advances once per frame, on the repaint, and hides the message after 1.5 s.
+	if (Event.current.type == EventType.Repaint) tempo += Time.deltaTime;
 	 if (tempo < 1.5f)
 	  GUI.Label(new Rect(Screen.width*0.4f,Screen.height*0.35f,Screen.width*0.5f,Screen.height*0.5f),"not enough money",style);
 	else

@@ -9,6 +9,15 @@ using System.Linq;
 
 namespace UnityEngine
 {
+	public enum EventType { Repaint = 7 }
+
+	/// <summary>The stand-in runs one OnGUI pass a frame, which both takes the click and draws: a repaint.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type { get { return EventType.Repaint; } }
+	}
+
 	public class GUIStyle
 	{
 		public int fontSize;

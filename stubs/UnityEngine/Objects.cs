@@ -13,6 +13,8 @@ namespace UnityEngine
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 		public static implicit operator bool(Object o) { return o != null; }
 		public override string ToString() { return name; }
+		/// <summary>Only textures are destroyed here, and their memory is the garbage collector's.</summary>
+		public static void Destroy(Object obj) { }
 	}
 
 	public class GameObject : Object
