@@ -11,19 +11,19 @@ public class JShowDirection : MonoBehaviour {
 	float distanza;
 	float tempo;
 	float timer;
-	JFinish finito;
+	JFinish finish;
 	public int temporimasto;
 	public int valoretempo;
 	selezionatore selezionatore;
 	void Start () {
 		selezionatore = GameObject.Find("CAMERE").GetComponent<selezionatore>();
-		finito = GameObject.Find("finish").GetComponent<JFinish>();
+		finish = GameObject.Find("finish").GetComponent<JFinish>();
 		// The run starts with 50 seconds. Each hit takes 2 from valoretempo.
 		valoretempo = 50;
 		target = GameObject.FindGameObjectWithTag("macchina");
 		car = target.GetComponent<JControlledCar>();
-		v = finito.Target() - car.transform.position;
-		distanzainiz = Vector3.Distance(finito.Target(),car.transform.position);
+		v = finish.Target() - car.transform.position;
+		distanzainiz = Vector3.Distance(finish.Target(),car.transform.position);
 		
 	
 	}
@@ -31,7 +31,7 @@ public class JShowDirection : MonoBehaviour {
 		timer += Time.deltaTime;
 		// Timer runs from Start, so it includes the start countdown.
 		temporimasto = valoretempo - Mathf.RoundToInt(timer);
-		v = finito.Target() - car.transform.position;
+		v = finish.Target() - car.transform.position;
 		v.y = 0.0f;
 		// Within about 0.32 units of the target, the look direction would be near zero.
 		if (v.sqrMagnitude < 0.1)
@@ -39,7 +39,7 @@ public class JShowDirection : MonoBehaviour {
 		
 		// Arrow points at the target relative to the car's heading.
 		transform.rotation = Quaternion.LookRotation(v) * Quaternion.Inverse(car.transform.rotation);
-		distanza = Vector3.Distance(finito.Target(),car.transform.position);
+		distanza = Vector3.Distance(finish.Target(),car.transform.position);
 		// Approach per frame times 100. A negative value means moving away, and more than 2 s of
 		// that shows "wrong way".
 		differenza =  (distanzainiz - distanza) * 100;
@@ -56,7 +56,7 @@ public class JShowDirection : MonoBehaviour {
 		if (!selezionatore.pausa)
 		{
 			// Only 3, 2 and 1 are shown.
-			if (!car.partito && !finito.finito && car.semaforo <= 3 && car.semaforo > 0)
+			if (!car.partito && !finish.finito && car.semaforo <= 3 && car.semaforo > 0)
 			{
 				direzione.fontSize = Screen.width / 6;
 				GUI.Label (new Rect (Screen.width * 0.25f,Screen.height * 0.4f,Screen.width * 0.5f,Screen.height * .5f),"" + car.semaforo, direzione);
@@ -66,22 +66,22 @@ public class JShowDirection : MonoBehaviour {
 				}
 			}
 			
-			else if (car.partito && !finito.finito)
+			else if (car.partito && !finish.finito)
 			{
 				direzione.fontSize = Screen.width / 25;
 				GUI.Label (new Rect (Screen.width * 0.25f,Screen.height * 0.1f,Screen.width * 0.5f,Screen.height * .5f),"" + Mathf.Max(0,temporimasto), direzione);
 			}
 			
-			if (tempo > 2f  && !finito.finito)
+			if (tempo > 2f  && !finish.finito)
 			{
 				direzione.fontSize = Screen.width / 25;
 				GUI.Label (new Rect (Screen.width * 0.25f,Screen.height * 0.25f,Screen.width * 0.5f,Screen.height * .5f),"wrong way", direzione);
 			}
 			// Running out of time ends a run not yet over as lost. This is checked only while not paused.
-			if (temporimasto <= 0 && !finito.finito)
+			if (temporimasto <= 0 && !finish.finito)
 			{
-				finito.finito = true;
-				finito.perso = true;
+				finish.finito = true;
+				finish.perso = true;
 			}
 		}
 		else
