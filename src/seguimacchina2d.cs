@@ -6,13 +6,8 @@ using UnityEngine;
 public class seguimacchina2d : MonoBehaviour
 {
     public Transform target;
-    public float damping;
-    public bool smooth;
-    public seguimacchina2d()
-    {
-        damping = 6f;
-        smooth = true;
-    }
+    public float damping = 6f;
+    public bool smooth = true;
     
     public virtual void Start()
     {
@@ -28,20 +23,7 @@ public class seguimacchina2d : MonoBehaviour
         if (target)
         {
             // Worked example: a target at (10, 0, 5) puts the camera at (14, 6, -2).
-            float x = target.position.x + 4f;
-            Vector3 position = transform.position;
-            position.x = x;
-            transform.position = position;
-
-            float y = target.position.y + 6f;
-            position = transform.position;
-            position.y = y;
-            transform.position = position;
-
-            float z = target.position.z - 7f;
-            position = transform.position;
-            position.z = z;
-            transform.position = position;
+            transform.position = new Vector3(target.position.x + 4f, target.position.y + 6f, target.position.z - 7f);
         }
     }
 }
