@@ -43,8 +43,7 @@ public class FB_car : MonoBehaviour
 		// A feed post without a "cancelled" key counts as a share and unlocks one more car, the
 		// same effect as paying for it. Any missing key counts, not only a confirmed post.
 		var dict=Json.Deserialize(result.Text) as Dictionary<string, object>;
-		var go=new object();
-		if(!dict.TryGetValue("cancelled", out go)){
+		if(!dict.ContainsKey("cancelled")){
 			PlayerPrefs.SetInt("macchina_sbloccato",PlayerPrefs.GetInt("macchina_sbloccato")+1);
 		}
 	}
