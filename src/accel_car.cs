@@ -196,17 +196,17 @@ click();
 }
 // Each bought engine level raises the next price, e.g. after 2 levels it costs 12000+8000*2 =
 // 28000.
-int upgradeingameenginescostmoney= 12000+8000*(PlayerPrefs.GetInt("accel_motore_sbloccato"));
+int costomotore= 12000+8000*(PlayerPrefs.GetInt("accel_motore_sbloccato"));
 GUI.Label(new Rect(0,Screen.height*0.045f,Screen.width*0.23f,Screen.height*0.04f), "engine ",style);
 GUI.Label(new Rect(0,Screen.height*0.085f,Screen.width*0.23f,Screen.height*0.03f),"",style6);
 // The bar fills a quarter of its width per bought level, out of 4; the top texture is shifted left
 // by its full width less the filled part.
-float maxmotore=Screen.width*0.23f*PlayerPrefs.GetInt("accel_motore_sbloccato")/4f;
-GUI.Label(new Rect(maxmotore-Screen.width*0.23f,Screen.height*0.090f,Screen.width*0.23f,Screen.height*0.02f),"",style7);
+float barrasbloccatomotore=Screen.width*0.23f*PlayerPrefs.GetInt("accel_motore_sbloccato")/4f;
+GUI.Label(new Rect(barrasbloccatomotore-Screen.width*0.23f,Screen.height*0.090f,Screen.width*0.23f,Screen.height*0.02f),"",style7);
 // Bought levels cap at 4; the button disappears at the cap.
-if(PlayerPrefs.GetInt("accel_motore_sbloccato")<4 && GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.125f,Screen.width*0.2f,Screen.height*0.055f),"buy ("+(upgradeingameenginescostmoney)+")",style3)){
-if(PlayerPrefs.GetInt("soldi")>=upgradeingameenginescostmoney){
-PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi")-upgradeingameenginescostmoney);
+if(PlayerPrefs.GetInt("accel_motore_sbloccato")<4 && GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.125f,Screen.width*0.2f,Screen.height*0.055f),"buy ("+(costomotore)+")",style3)){
+if(PlayerPrefs.GetInt("soldi")>=costomotore){
+PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi")-costomotore);
 PlayerPrefs.SetInt("accel_motore_sbloccato",PlayerPrefs.GetInt("accel_motore_sbloccato")+1);
 ding();
 }
@@ -216,14 +216,14 @@ labelattivo=true;
 }
 }
 // Suspension price, e.g. after 1 level 6000+6000*1 = 12000.
-int upgradedamper= 6000+6000*(PlayerPrefs.GetInt("accel_susp_sbloccato"));
+int costosospensioni= 6000+6000*(PlayerPrefs.GetInt("accel_susp_sbloccato"));
 GUI.Label(new Rect(0,Screen.height*0.2f,Screen.width*0.23f,Screen.height*0.04f), "suspensions ",style);
 GUI.Label(new Rect(0,Screen.height*0.24f,Screen.width*0.23f,Screen.height*0.03f),"",style6);
-float maxsusp=Screen.width*0.23f*PlayerPrefs.GetInt("accel_susp_sbloccato")/4f;
-GUI.Label(new Rect(maxsusp-Screen.width*0.23f,Screen.height*0.245f,Screen.width*0.23f,Screen.height*0.02f),"",style7);
-if(PlayerPrefs.GetInt("accel_susp_sbloccato")<4 && GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.28f,Screen.width*0.2f,Screen.height*0.055f),"buy ("+(upgradedamper)+")",style3)){
-if(PlayerPrefs.GetInt("soldi")>=upgradedamper){
-PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi")-upgradedamper);
+float barrasbloccatosusp=Screen.width*0.23f*PlayerPrefs.GetInt("accel_susp_sbloccato")/4f;
+GUI.Label(new Rect(barrasbloccatosusp-Screen.width*0.23f,Screen.height*0.245f,Screen.width*0.23f,Screen.height*0.02f),"",style7);
+if(PlayerPrefs.GetInt("accel_susp_sbloccato")<4 && GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.28f,Screen.width*0.2f,Screen.height*0.055f),"buy ("+(costosospensioni)+")",style3)){
+if(PlayerPrefs.GetInt("soldi")>=costosospensioni){
+PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi")-costosospensioni);
 PlayerPrefs.SetInt("accel_susp_sbloccato",PlayerPrefs.GetInt("accel_susp_sbloccato")+1);
 ding();
 }
@@ -233,14 +233,14 @@ labelattivo=true;
 }
 }
 // Steering price, e.g. after 3 levels 10000+7000*3 = 31000.
-int upgradesteeringcostmoney= 10000+7000*(PlayerPrefs.GetInt("accel_sterzo_sbloccato"));
+int costosterzo= 10000+7000*(PlayerPrefs.GetInt("accel_sterzo_sbloccato"));
 GUI.Label(new Rect(0,Screen.height*0.35f,Screen.width*0.23f,Screen.height*0.04f), "steering ",style);
 GUI.Label(new Rect(0,Screen.height*0.39f,Screen.width*0.23f,Screen.height*0.03f),"",style6);
-float maxsterzo=Screen.width*0.23f*PlayerPrefs.GetInt("accel_sterzo_sbloccato")/4f;
-GUI.Label(new Rect(maxsterzo-Screen.width*0.23f,Screen.height*0.395f,Screen.width*0.23f,Screen.height*0.02f),"",style7);
-if(PlayerPrefs.GetInt("accel_sterzo_sbloccato")<4 && GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.43f,Screen.width*0.2f,Screen.height*0.055f),"buy ("+(upgradesteeringcostmoney)+")",style3)){
-if(PlayerPrefs.GetInt("soldi")>=upgradesteeringcostmoney){
-PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi")-upgradesteeringcostmoney);
+float barrasbloccatosterzo=Screen.width*0.23f*PlayerPrefs.GetInt("accel_sterzo_sbloccato")/4f;
+GUI.Label(new Rect(barrasbloccatosterzo-Screen.width*0.23f,Screen.height*0.395f,Screen.width*0.23f,Screen.height*0.02f),"",style7);
+if(PlayerPrefs.GetInt("accel_sterzo_sbloccato")<4 && GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.43f,Screen.width*0.2f,Screen.height*0.055f),"buy ("+(costosterzo)+")",style3)){
+if(PlayerPrefs.GetInt("soldi")>=costosterzo){
+PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi")-costosterzo);
 PlayerPrefs.SetInt("accel_sterzo_sbloccato",PlayerPrefs.GetInt("accel_sterzo_sbloccato")+1);
 ding();
 }
@@ -250,10 +250,10 @@ labelattivo=true;
 }
 }
 // These bars show installed levels, which can be set from 0 up to the bought level.
-float numero=Screen.width*0.23f*PlayerPrefs.GetInt("accel_motore")/4f; 
+float barrainstallatomotore=Screen.width*0.23f*PlayerPrefs.GetInt("accel_motore")/4f; 
 GUI.Label(new Rect(0,Screen.height*0.59f,Screen.width*0.23f,Screen.height*0.04f), "engine ",style);
 GUI.Label(new Rect(0,Screen.height*0.63f,Screen.width*0.23f,Screen.height*0.03f),"",style8);
-GUI.Label(new Rect(numero-Screen.width*0.23f,Screen.height*0.635f,Screen.width*0.23f,Screen.height*0.02f),"",style9);
+GUI.Label(new Rect(barrainstallatomotore-Screen.width*0.23f,Screen.height*0.635f,Screen.width*0.23f,Screen.height*0.02f),"",style9);
 if(GUI.Button(new Rect(Screen.width*0.005f,Screen.height*0.59f,Screen.width*0.035f,Screen.height*0.04f),"-",style3)){
 click();
 // Removing a level is free and clamped at 0, so it can be done any time.
@@ -266,10 +266,10 @@ if(PlayerPrefs.GetInt("accel_motore_sbloccato")>=PlayerPrefs.GetInt("accel_motor
 PlayerPrefs.SetInt("accel_motore",Mathf.Max(0,PlayerPrefs.GetInt("accel_motore")+1));
 }
 }
-float numero1=Screen.width*0.23f*PlayerPrefs.GetInt("accel_susp")/4f; 
+float barrainstallatosusp=Screen.width*0.23f*PlayerPrefs.GetInt("accel_susp")/4f; 
 GUI.Label(new Rect(0,Screen.height*0.7f,Screen.width*0.23f,Screen.height*0.04f), "suspension ",style);
 GUI.Label(new Rect(0,Screen.height*0.74f,Screen.width*0.23f,Screen.height*0.03f),"",style8);
-GUI.Label(new Rect(numero1-Screen.width*0.23f,Screen.height*0.745f,Screen.width*0.23f,Screen.height*0.02f),"",style9);
+GUI.Label(new Rect(barrainstallatosusp-Screen.width*0.23f,Screen.height*0.745f,Screen.width*0.23f,Screen.height*0.02f),"",style9);
 if(GUI.Button(new Rect(Screen.width*0.005f,Screen.height*0.7f,Screen.width*0.035f,Screen.height*0.04f),"-",style3)){
 click();
 PlayerPrefs.SetInt("accel_susp",Mathf.Max(0,PlayerPrefs.GetInt("accel_susp")-1));
@@ -280,10 +280,10 @@ if(PlayerPrefs.GetInt("accel_susp_sbloccato")>=PlayerPrefs.GetInt("accel_susp")+
 PlayerPrefs.SetInt("accel_susp",Mathf.Max(0,PlayerPrefs.GetInt("accel_susp")+1));
 }
 }
-float numero2=Screen.width*0.23f*PlayerPrefs.GetInt("accel_sterzo")/4f; 
+float barrainstallatosterzo=Screen.width*0.23f*PlayerPrefs.GetInt("accel_sterzo")/4f; 
 GUI.Label(new Rect(0,Screen.height*0.81f,Screen.width*0.23f,Screen.height*0.04f), "steering ",style);
 GUI.Label(new Rect(0,Screen.height*0.85f,Screen.width*0.23f,Screen.height*0.03f),"",style8);
-GUI.Label(new Rect(numero2-Screen.width*0.23f,Screen.height*0.855f,Screen.width*0.23f,Screen.height*0.02f),"",style9);
+GUI.Label(new Rect(barrainstallatosterzo-Screen.width*0.23f,Screen.height*0.855f,Screen.width*0.23f,Screen.height*0.02f),"",style9);
 if(GUI.Button(new Rect(Screen.width*0.005f,Screen.height*0.81f,Screen.width*0.035f,Screen.height*0.04f),"-",style3)){
 click();
 PlayerPrefs.SetInt("accel_sterzo",Mathf.Max(0,PlayerPrefs.GetInt("accel_sterzo")-1));

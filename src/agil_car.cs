@@ -311,9 +311,9 @@ public class agil_car : MonoBehaviour {
 					// Bar offset for the unlocked level. The bar is drawn at this value minus its
 					// full width, so level 0 sits fully off the left and level 4 fills the track.
 					// For example, level 2 shows half the bar.
-					float slider3 = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_motore_sbloccato"))/4;
+					float barrasbloccatomotore = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_motore_sbloccato"))/4;
 					
-					GUI.Label(new Rect(slider3 - Screen.width*0.23f, Screen.height*0.09f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
+					GUI.Label(new Rect(barrasbloccatomotore - Screen.width*0.23f, Screen.height*0.09f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
 					
 					
 					// The buy button disappears once four levels are unlocked. The && keeps it
@@ -343,9 +343,9 @@ public class agil_car : MonoBehaviour {
 					
 					GUI.Label(new Rect(0, Screen.height*0.24f, Screen.width*0.23f, Screen.height*0.03f), "", baseslider);
 					
-					float slider2 = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_susp_sbloccato"))/4;
+					float barrasbloccatosusp = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_susp_sbloccato"))/4;
 					
-					GUI.Label(new Rect(slider2 - Screen.width*0.23f, Screen.height*0.245f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
+					GUI.Label(new Rect(barrasbloccatosusp - Screen.width*0.23f, Screen.height*0.245f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
 					
 					if (PlayerPrefs.GetInt(("agil_susp_sbloccato")) < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.28f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + costosusp + ")", button)) {
 						
@@ -373,9 +373,9 @@ public class agil_car : MonoBehaviour {
 					
 					GUI.Label(new Rect(0, Screen.height*0.39f, Screen.width*0.23f, Screen.height*0.03f), "", baseslider);
 					
-					float slider1 = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_sterzo_sbloccato"))/4;
+					float barrasbloccatosterzo = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_sterzo_sbloccato"))/4;
 					
-					GUI.Label(new Rect(slider1 - Screen.width*0.23f, Screen.height*0.395f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
+					GUI.Label(new Rect(barrasbloccatosterzo - Screen.width*0.23f, Screen.height*0.395f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
 					
 					if (PlayerPrefs.GetInt(("agil_sterzo_sbloccato")) < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.43f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + (costosterzo) + ")", button)) {
 						
@@ -397,13 +397,13 @@ public class agil_car : MonoBehaviour {
 
 					// The second group of bars shows fitted levels, as opposed to unlocked levels.
 					// Each bar uses the same quarter-per-level scale.
-					float slider4 = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_motore"))/4;
+					float barrainstallatomotore = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_motore"))/4;
 					
 					GUI.Label(new Rect(0, Screen.height*0.59f, Screen.width*0.23f, Screen.height*0.04f), "engine ", menulabel);
 					
 					GUI.Label(new Rect(0, Screen.height*0.63f, Screen.width*0.23f, Screen.height*0.03f), "", baseslider2);
 					
-					GUI.Label(new Rect(slider4 - Screen.width*0.23f, Screen.height*0.635f, Screen.width*0.23f, Screen.height*0.02f), "", topslider2);
+					GUI.Label(new Rect(barrainstallatomotore - Screen.width*0.23f, Screen.height*0.635f, Screen.width*0.23f, Screen.height*0.02f), "", topslider2);
 					
 
 					// Lowering is clamped at 0 and is allowed even when total is 7.
@@ -429,13 +429,13 @@ public class agil_car : MonoBehaviour {
 	
 					
 					
-					float slider5 = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_susp"))/4;
+					float barrainstallatosusp = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_susp"))/4;
 					
 					GUI.Label(new Rect(0, Screen.height*0.7f, Screen.width*0.23f, Screen.height*0.04f), "suspension ", menulabel);
 					
 					GUI.Label(new Rect(0, Screen.height*0.74f, Screen.width*0.23f, Screen.height*0.03f), "", baseslider2);
 					
-					GUI.Label(new Rect(slider5 - Screen.width*0.23f, Screen.height*0.745f, Screen.width*0.23f, Screen.height*0.02f), "", topslider2);
+					GUI.Label(new Rect(barrainstallatosusp - Screen.width*0.23f, Screen.height*0.745f, Screen.width*0.23f, Screen.height*0.02f), "", topslider2);
 					
 
 					if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.7f, Screen.width*0.035f, Screen.height*0.04f), "-", button)) {
@@ -455,13 +455,13 @@ public class agil_car : MonoBehaviour {
 					}	
 					
 					
-					float slider6 = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_sterzo"))/4;
+					float barrainstallatosterzo = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_sterzo"))/4;
 					
 					GUI.Label(new Rect(0, Screen.height*0.81f, Screen.width*0.23f, Screen.height*0.04f), "steering ", menulabel);
 					
 					GUI.Label(new Rect(0, Screen.height*0.85f, Screen.width*0.23f, Screen.height*0.03f), "", baseslider2);
 					
-					GUI.Label(new Rect(slider6 - Screen.width*0.23f, Screen.height*0.855f, Screen.width*0.23f, Screen.height*0.02f), "", topslider2);
+					GUI.Label(new Rect(barrainstallatosterzo - Screen.width*0.23f, Screen.height*0.855f, Screen.width*0.23f, Screen.height*0.02f), "", topslider2);
 
 					
 					if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.81f, Screen.width*0.035f, Screen.height*0.04f), "-", button)) {

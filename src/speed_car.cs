@@ -272,18 +272,18 @@ public class speed_car : MonoBehaviour {
 				
 			// Engine unlock price rises per level: level 0 costs 12000, level 3 costs 36000; at
 			// most 4 levels.
-			int costo=12000+8000*PlayerPrefs.GetInt("speed_motore_sbloccato");
+			int costomotore=12000+8000*PlayerPrefs.GetInt("speed_motore_sbloccato");
 			GUI.Label(new Rect(0f, Screen.height*0.045f, Screen.width*0.23f, Screen.height*0.04f), "engine ",menulabel);
 			GUI.Label(new Rect(0f, Screen.height*0.085f, Screen.width*0.23f, Screen.height*0.03f), "",baseslider);
 			// The slider fill is 23% of screen width times unlocked/4, drawn shifted left so only
 			// that fraction shows.
-			float sizemautotest= Screen.width*0.23f*PlayerPrefs.GetInt("speed_motore_sbloccato")/4;
-			GUI.Label(new Rect(sizemautotest-Screen.width*0.23f,Screen.height*0.09f,Screen.width*0.23f,Screen.height*0.02f),"",topslider);
+			float barrasbloccatomotore= Screen.width*0.23f*PlayerPrefs.GetInt("speed_motore_sbloccato")/4;
+			GUI.Label(new Rect(barrasbloccatomotore-Screen.width*0.23f,Screen.height*0.09f,Screen.width*0.23f,Screen.height*0.02f),"",topslider);
 				
 			if(PlayerPrefs.GetInt("speed_motore_sbloccato")<4)
 			{
-				if(GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.125f,Screen.width*0.2f,Screen.height*0.055f), "buy ("+costo+")",Button)){
-					if(PlayerPrefs.GetInt("soldi")>=costo){PlayerPrefs.SetInt("soldi",PlayerPrefs.GetInt("soldi")-costo);
+				if(GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.125f,Screen.width*0.2f,Screen.height*0.055f), "buy ("+costomotore+")",Button)){
+					if(PlayerPrefs.GetInt("soldi")>=costomotore){PlayerPrefs.SetInt("soldi",PlayerPrefs.GetInt("soldi")-costomotore);
 					PlayerPrefs.SetInt("speed_motore_sbloccato",PlayerPrefs.GetInt("speed_motore_sbloccato")+1);
 						ding();}
 					else
@@ -296,15 +296,15 @@ public class speed_car : MonoBehaviour {
 			
 			
 			// Suspension price: 6000 at level 0, 24000 at level 3.
-			int costo2=6000+6000*PlayerPrefs.GetInt("speed_susp_sbloccato");
+			int costosospensioni=6000+6000*PlayerPrefs.GetInt("speed_susp_sbloccato");
 			GUI.Label(new Rect(0f, Screen.height*0.2f, Screen.width*0.23f, Screen.height*0.04f), "suspensions ",menulabel);
 			GUI.Label(new Rect(0f, Screen.height*0.24f, Screen.width*0.23f, Screen.height*0.03f), "",baseslider);
-			float sizesuspautotest= Screen.width*0.23f* PlayerPrefs.GetInt("speed_susp_sbloccato")/4;
-			GUI.Label(new Rect(sizesuspautotest-Screen.width*0.23f,Screen.height*0.245f,Screen.width*0.23f,Screen.height*0.02f),"",topslider);
+			float barrasbloccatosusp= Screen.width*0.23f* PlayerPrefs.GetInt("speed_susp_sbloccato")/4;
+			GUI.Label(new Rect(barrasbloccatosusp-Screen.width*0.23f,Screen.height*0.245f,Screen.width*0.23f,Screen.height*0.02f),"",topslider);
 			if(PlayerPrefs.GetInt("speed_susp_sbloccato")<4)
 			{if(
-				GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.28f,Screen.width*0.2f,Screen.height*0.055f), "buy ("+costo2+")",Button)){
-					if(PlayerPrefs.GetInt("soldi")>=costo2){PlayerPrefs.SetInt("soldi",PlayerPrefs.GetInt("soldi")-costo2);
+				GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.28f,Screen.width*0.2f,Screen.height*0.055f), "buy ("+costosospensioni+")",Button)){
+					if(PlayerPrefs.GetInt("soldi")>=costosospensioni){PlayerPrefs.SetInt("soldi",PlayerPrefs.GetInt("soldi")-costosospensioni);
 					PlayerPrefs.SetInt("speed_susp_sbloccato",PlayerPrefs.GetInt("speed_susp_sbloccato")+1);
 						ding();
 						}
@@ -317,15 +317,15 @@ public class speed_car : MonoBehaviour {
 				
 				
 			// Steering price: 10000 at level 0, 31000 at level 3.
-			int costo3=10000+7000*PlayerPrefs.GetInt("speed_sterzo_sbloccato");
+			int costosterzo=10000+7000*PlayerPrefs.GetInt("speed_sterzo_sbloccato");
 			GUI.Label(new Rect(0f, Screen.height*0.35f, Screen.width*0.23f, Screen.height*0.04f), "steering ",menulabel);
 			GUI.Label(new Rect(0f, Screen.height*0.39f, Screen.width*0.23f, Screen.height*0.03f), "",baseslider);
-			float sizesterzotest= Screen.width*0.23f* PlayerPrefs.GetInt("speed_sterzo_sbloccato")/4;
-			GUI.Label(new Rect(sizesterzotest-Screen.width*0.23f,Screen.height*0.395f,Screen.width*0.23f,Screen.height*0.02f),"",topslider);
+			float barrasbloccatosterzo= Screen.width*0.23f* PlayerPrefs.GetInt("speed_sterzo_sbloccato")/4;
+			GUI.Label(new Rect(barrasbloccatosterzo-Screen.width*0.23f,Screen.height*0.395f,Screen.width*0.23f,Screen.height*0.02f),"",topslider);
 			if(PlayerPrefs.GetInt("speed_sterzo_sbloccato")<4)
 			{if(
-				GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.43f,Screen.width*0.2f,Screen.height*0.055f), "buy ("+costo3+")",Button)){
-					if(PlayerPrefs.GetInt("soldi")>=costo3){PlayerPrefs.SetInt("soldi",PlayerPrefs.GetInt("soldi")-costo3);
+				GUI.Button(new Rect(Screen.width*0.015f,Screen.height*0.43f,Screen.width*0.2f,Screen.height*0.055f), "buy ("+costosterzo+")",Button)){
+					if(PlayerPrefs.GetInt("soldi")>=costosterzo){PlayerPrefs.SetInt("soldi",PlayerPrefs.GetInt("soldi")-costosterzo);
 					PlayerPrefs.SetInt("speed_sterzo_sbloccato",PlayerPrefs.GetInt("speed_sterzo_sbloccato")+1);
 						ding();
 						}
@@ -339,11 +339,11 @@ public class speed_car : MonoBehaviour {
 				
 				//UPGRADES
 				
-			float sizemauto=Screen.width*0.23f * PlayerPrefs.GetInt("speed_motore")/4;
+			float barrainstallatomotore=Screen.width*0.23f * PlayerPrefs.GetInt("speed_motore")/4;
 			
 			GUI.Label(new Rect(0f, Screen.height*0.59f, Screen.width*0.23f, Screen.height*0.04f), "engine ",menulabel);
 			GUI.Label(new Rect(0f, Screen.height*0.63f, Screen.width*0.23f, Screen.height*0.03f), "",baseslider2);
-			GUI.Label(new Rect(sizemauto-Screen.width*0.23f,Screen.height*0.635f,Screen.width*0.23f,Screen.height*0.02f),"",topslider2);
+			GUI.Label(new Rect(barrainstallatomotore-Screen.width*0.23f,Screen.height*0.635f,Screen.width*0.23f,Screen.height*0.02f),"",topslider2);
 			
 			if(GUI.Button(new Rect(Screen.width*0.005f,Screen.height*0.59f,Screen.width*0.03f,Screen.height*0.035f), "-",Button)){
 				click();	
@@ -362,11 +362,11 @@ public class speed_car : MonoBehaviour {
 			}
 				
 				
-			float sizesusp=Screen.width*0.23f * PlayerPrefs.GetInt("speed_susp")/4;
+			float barrainstallatosusp=Screen.width*0.23f * PlayerPrefs.GetInt("speed_susp")/4;
 			
 			GUI.Label(new Rect(0f, Screen.height*0.7f, Screen.width*0.23f, Screen.height*0.04f), "suspension ",menulabel);
 			GUI.Label(new Rect(0f, Screen.height*0.74f, Screen.width*0.23f, Screen.height*0.03f), "",baseslider2);
-			GUI.Label(new Rect(sizesusp-Screen.width*0.23f,Screen.height*0.745f,Screen.width*0.23f,Screen.height*0.02f),"",topslider2);
+			GUI.Label(new Rect(barrainstallatosusp-Screen.width*0.23f,Screen.height*0.745f,Screen.width*0.23f,Screen.height*0.02f),"",topslider2);
 			
 			if(GUI.Button(new Rect(Screen.width*0.005f,Screen.height*0.7f,Screen.width*0.035f,Screen.height*0.04f), "-",Button)){
 				click();	
@@ -383,11 +383,11 @@ public class speed_car : MonoBehaviour {
 			}
 				
 				
-			float sizesterzo=Screen.width*0.23f * PlayerPrefs.GetInt("speed_sterzo")/4;
+			float barrainstallatosterzo=Screen.width*0.23f * PlayerPrefs.GetInt("speed_sterzo")/4;
 			
 			GUI.Label(new Rect(0f, Screen.height*0.81f, Screen.width*0.23f, Screen.height*0.04f), "steering ",menulabel);
 			GUI.Label(new Rect(0f, Screen.height*0.85f, Screen.width*0.23f, Screen.height*0.03f), "",baseslider2);
-			GUI.Label(new Rect(sizesterzo-Screen.width*0.23f,Screen.height*0.855f,Screen.width*0.23f,Screen.height*0.02f),"",topslider2);
+			GUI.Label(new Rect(barrainstallatosterzo-Screen.width*0.23f,Screen.height*0.855f,Screen.width*0.23f,Screen.height*0.02f),"",topslider2);
 			
 			if(GUI.Button(new Rect(Screen.width*0.005f,Screen.height*0.81f,Screen.width*0.035f,Screen.height*0.04f), "-",Button)){
 				click();	

@@ -220,17 +220,17 @@ public class start_car : MonoBehaviour
 	GUI.Label (new Rect(0,Screen.height*0.005f,Screen.width*0.23f,Screen.height*0.5f), "upgrades", style4);
 	// The price rises with each level bought: level 0 costs 12000 and level 3 costs 36000. The buy
 	// button is hidden once level 4 is reached.
-	int costo0 =12000+ 8000 * PlayerPrefs.GetInt("start_motore_sbloccato");
+	int costomotore =12000+ 8000 * PlayerPrefs.GetInt("start_motore_sbloccato");
 	GUI.Label (new Rect(0,Screen.height*0.045f,Screen.width*0.23f,Screen.height*0.04f), "engine ", style);
 	GUI.Label (new Rect(0,Screen.height*0.085f,Screen.width*0.23f,Screen.height*0.03f), string.Empty, base1);
 	// The bar is shifted left by its full width and revealed in steps of level/4. At 1000 px the
 	// bar is 230 px wide, and level 2 puts it at x = -115, half visible.
-	float livello0 = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_motore_sbloccato")/4;
-	GUI.Label (new Rect(livello0-Screen.width*0.23f,Screen.height*0.09f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top1);
+	float barrasbloccatomotore = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_motore_sbloccato")/4;
+	GUI.Label (new Rect(barrasbloccatomotore-Screen.width*0.23f,Screen.height*0.09f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top1);
 	if (PlayerPrefs.GetInt("start_motore_sbloccato")<4)
-			if (GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.125f, Screen.width*0.2f, Screen.height*0.055f),"buy ("+ costo0 +")", style3)) {
-				if (PlayerPrefs.GetInt ("soldi") >= costo0) {
-						PlayerPrefs.SetInt ("soldi", PlayerPrefs.GetInt ("soldi") - costo0);
+			if (GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.125f, Screen.width*0.2f, Screen.height*0.055f),"buy ("+ costomotore +")", style3)) {
+				if (PlayerPrefs.GetInt ("soldi") >= costomotore) {
+						PlayerPrefs.SetInt ("soldi", PlayerPrefs.GetInt ("soldi") - costomotore);
 						PlayerPrefs.SetInt("start_motore_sbloccato", PlayerPrefs.GetInt ("start_motore_sbloccato") +1);
 						ding();
 			}
@@ -242,15 +242,15 @@ public class start_car : MonoBehaviour
 		}
 	
 	// 6000 at level 0, rising to 24000 at level 3.
-	int costo1 =6000+ 6000 * PlayerPrefs.GetInt("start_susp_sbloccato");
+	int costosospensioni =6000+ 6000 * PlayerPrefs.GetInt("start_susp_sbloccato");
 	GUI.Label (new Rect(0,Screen.height*0.2f,Screen.width*0.23f,Screen.height*0.04f), "suspensions ", style);
 	GUI.Label (new Rect(0,Screen.height*0.24f,Screen.width*0.23f,Screen.height*0.03f), string.Empty, base1);
-	float livello1 = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_susp_sbloccato")/4;
-	GUI.Label (new Rect(livello1-Screen.width*0.23f,Screen.height*0.245f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top1);
+	float barrasbloccatosusp = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_susp_sbloccato")/4;
+	GUI.Label (new Rect(barrasbloccatosusp-Screen.width*0.23f,Screen.height*0.245f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top1);
 	if (PlayerPrefs.GetInt("start_susp_sbloccato")<4)
-			if (GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.28f, Screen.width*0.2f, Screen.height*0.055f), "buy ("+ costo1 +")", style3)) {
-				if (PlayerPrefs.GetInt ("soldi") >= costo1) {
-						PlayerPrefs.SetInt ("soldi", PlayerPrefs.GetInt ("soldi") - costo1);
+			if (GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.28f, Screen.width*0.2f, Screen.height*0.055f), "buy ("+ costosospensioni +")", style3)) {
+				if (PlayerPrefs.GetInt ("soldi") >= costosospensioni) {
+						PlayerPrefs.SetInt ("soldi", PlayerPrefs.GetInt ("soldi") - costosospensioni);
 						PlayerPrefs.SetInt("start_susp_sbloccato", PlayerPrefs.GetInt ("start_susp_sbloccato") +1);
 						ding();
 			}
@@ -263,15 +263,15 @@ public class start_car : MonoBehaviour
 		
 			
 	// 10000 at level 0, rising to 31000 at level 3.
-	int costo2 =10000+ 7000 * PlayerPrefs.GetInt("start_sterzo_sbloccato");
+	int costosterzo =10000+ 7000 * PlayerPrefs.GetInt("start_sterzo_sbloccato");
 	GUI.Label (new Rect(0,Screen.height*0.35f,Screen.width*0.23f,Screen.height*0.04f), "steering ", style);
 	GUI.Label (new Rect(0,Screen.height*0.39f,Screen.width*0.23f,Screen.height*0.03f), string.Empty, base1);
-	float livello2 = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_sterzo_sbloccato")/4;
-	GUI.Label (new Rect(livello2-Screen.width*0.23f,Screen.height*0.395f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top1);
+	float barrasbloccatosterzo = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_sterzo_sbloccato")/4;
+	GUI.Label (new Rect(barrasbloccatosterzo-Screen.width*0.23f,Screen.height*0.395f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top1);
 	if (PlayerPrefs.GetInt("start_sterzo_sbloccato")<4)
-			if (GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.43f, Screen.width*0.2f, Screen.height*0.055f),"buy ("+ costo2 +")", style3)) {
-				if (PlayerPrefs.GetInt ("soldi") >= costo2) {
-						PlayerPrefs.SetInt ("soldi", PlayerPrefs.GetInt ("soldi") - costo2);
+			if (GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.43f, Screen.width*0.2f, Screen.height*0.055f),"buy ("+ costosterzo +")", style3)) {
+				if (PlayerPrefs.GetInt ("soldi") >= costosterzo) {
+						PlayerPrefs.SetInt ("soldi", PlayerPrefs.GetInt ("soldi") - costosterzo);
 						PlayerPrefs.SetInt("start_sterzo_sbloccato", PlayerPrefs.GetInt ("start_sterzo_sbloccato") +1);
 						ding();
 			}
@@ -285,11 +285,11 @@ public class start_car : MonoBehaviour
 		int installati = PlayerPrefs.GetInt ("start_motore") + PlayerPrefs.GetInt("start_sterzo") + PlayerPrefs.GetInt("start_susp");
 		GUI.Label (new Rect(0,Screen.height*0.55f,Screen.width*0.23f,Screen.height*0.34f), "installed  "+installati+" / 7", style4);
 		
-	float livello5 = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_motore")/4;
+	float barrainstallatomotore = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_motore")/4;
 	GUI.Label (new Rect(0,Screen.height*0.59f,Screen.width*0.23f,Screen.height*0.04f), "engine ", style);
 	GUI.Label (new Rect(0,Screen.height*0.63f,Screen.width*0.23f,Screen.height*0.03f), string.Empty, base2);
 	
-	GUI.Label (new Rect(livello5-Screen.width*0.23f,Screen.height*0.635f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top2);
+	GUI.Label (new Rect(barrainstallatomotore-Screen.width*0.23f,Screen.height*0.635f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top2);
 	if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.59f, Screen.width*0.035f, Screen.height*0.04f),"-", style3))
 	{ 
 	click();
@@ -307,11 +307,11 @@ public class start_car : MonoBehaviour
 	       }
 	}
 	
-	float livello6 = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_susp")/4;
+	float barrainstallatosusp = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_susp")/4;
 	GUI.Label (new Rect(0,Screen.height*0.7f,Screen.width*0.23f,Screen.height*0.04f), "suspension ", style);
 	GUI.Label (new Rect(0,Screen.height*0.74f,Screen.width*0.23f,Screen.height*0.03f), string.Empty, base2);
 	
-	GUI.Label (new Rect(livello6-Screen.width*0.23f,Screen.height*0.745f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top2);
+	GUI.Label (new Rect(barrainstallatosusp-Screen.width*0.23f,Screen.height*0.745f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top2);
 	if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.7f, Screen.width*0.035f, Screen.height*0.04f),"-", style3))
 	PlayerPrefs.SetInt ("start_susp", Mathf.Max (0,PlayerPrefs.GetInt ("start_susp")-1));
 	if (installati < 7)
@@ -325,11 +325,11 @@ public class start_car : MonoBehaviour
 
 	}
 	
-	float livello7 = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_sterzo")/4;
+	float barrainstallatosterzo = (Screen.width*0.23f)*PlayerPrefs.GetInt("start_sterzo")/4;
 	GUI.Label (new Rect(0,Screen.height*0.81f,Screen.width*0.23f,Screen.height*0.04f), "steering ", style);
 	GUI.Label (new Rect(0,Screen.height*0.85f,Screen.width*0.23f,Screen.height*0.03f), string.Empty, base2);
 	
-	GUI.Label (new Rect(livello7-Screen.width*0.23f,Screen.height*0.855f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top2);
+	GUI.Label (new Rect(barrainstallatosterzo-Screen.width*0.23f,Screen.height*0.855f,Screen.width*0.23f,Screen.height*0.02f), string.Empty, top2);
 	if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.81f, Screen.width*0.035f, Screen.height*0.04f),"-", style3))
 	PlayerPrefs.SetInt ("start_sterzo", Mathf.Max (0, PlayerPrefs.GetInt ("start_sterzo") -1));
 	if (installati < 7)
