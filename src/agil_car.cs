@@ -68,25 +68,25 @@ public class agil_car : MonoBehaviour {
 			garagemenu.exitRight(0);
 		}
 
-		if(PlayerPrefs.GetInt(("agil_colore"), 0) <= PlayerPrefs.GetInt(("agil_colore_sbloccato"), 0)){
+		if(PlayerPrefs.GetInt("agil_colore", 0) <= PlayerPrefs.GetInt("agil_colore_sbloccato", 0)){
 
-			colorescelto = PlayerPrefs.GetInt(("agil_colore"), 0);
+			colorescelto = PlayerPrefs.GetInt("agil_colore", 0);
 			coloreiniziale = colorescelto;
 		}
 
-		else if (PlayerPrefs.GetInt(("agil_colore"), 0) > PlayerPrefs.GetInt(("agil_colore_sbloccato"), 0)){
+		else if (PlayerPrefs.GetInt("agil_colore", 0) > PlayerPrefs.GetInt("agil_colore_sbloccato", 0)){
 
 			colorescelto = 0;
 			coloreiniziale = colorescelto;
 		}
 
-		if(PlayerPrefs.GetInt(("agil_cerchione"), 0) <= PlayerPrefs.GetInt(("agil_cerchione_sbloccato"), 0)){
+		if(PlayerPrefs.GetInt("agil_cerchione", 0) <= PlayerPrefs.GetInt("agil_cerchione_sbloccato", 0)){
 			
-			cerchionescelto = PlayerPrefs.GetInt(("agil_cerchione"), 0);
+			cerchionescelto = PlayerPrefs.GetInt("agil_cerchione", 0);
 			cerchioneiniziale = cerchionescelto;
 		}
 
-		else if (PlayerPrefs.GetInt(("agil_cerchione"), 0) > PlayerPrefs.GetInt(("agil_cerchione_sbloccato"), 0)){
+		else if (PlayerPrefs.GetInt("agil_cerchione", 0) > PlayerPrefs.GetInt("agil_cerchione_sbloccato", 0)){
 
 			cerchionescelto = 0;
 			cerchioneiniziale = cerchionescelto;
@@ -97,9 +97,9 @@ public class agil_car : MonoBehaviour {
 		if (Application.loadedLevel != 0){
 
 			valori = gameObject.GetComponent<JCar>();
-			valori.maxSteerAngle = 26 + 1*PlayerPrefs.GetInt(("agil_sterzo"), 0);
-			valori.dampers = 150 + 150 * PlayerPrefs.GetInt(("agil_susp"), 0);
-			valori.torque = 1000 + 40 * PlayerPrefs.GetInt(("agil_motore"), 0);
+			valori.maxSteerAngle = 26 + 1*PlayerPrefs.GetInt("agil_sterzo", 0);
+			valori.dampers = 150 + 150 * PlayerPrefs.GetInt("agil_susp", 0);
+			valori.torque = 1000 + 40 * PlayerPrefs.GetInt("agil_motore", 0);
 		}
 
 		else {statomenu = GameObject.Find("Main Camera").GetComponent<carica>();}
@@ -120,7 +120,7 @@ public class agil_car : MonoBehaviour {
 		
 		if(Application.loadedLevel == 0){
 			
-			if(statomenu.garage && PlayerPrefs.GetInt(("macchina")) == 3){
+			if(statomenu.garage && PlayerPrefs.GetInt("macchina") == 3){
 				
 				tempouscita = 0;
 			}
@@ -188,28 +188,28 @@ public class agil_car : MonoBehaviour {
 
 			// The price of the car currently selected. It is used only by the car-purchase button
 			// below.
-			if(PlayerPrefs.GetInt(("macchina")) == 1){
+			if(PlayerPrefs.GetInt("macchina") == 1){
 
 				costomacchina = 70000;
 			}
 
-			else if(PlayerPrefs.GetInt(("macchina")) == 2){
+			else if(PlayerPrefs.GetInt("macchina") == 2){
 				
 				costomacchina = 95000;
 			}
 
-			else if(PlayerPrefs.GetInt(("macchina")) == 3){
+			else if(PlayerPrefs.GetInt("macchina") == 3){
 				
 				costomacchina = 110000;
 			}
 			
-			else if(PlayerPrefs.GetInt(("macchina")) == 4){
+			else if(PlayerPrefs.GetInt("macchina") == 4){
 				
 				costomacchina = 140000;
 			}
 			
 			
-			if(PlayerPrefs.GetInt(("macchina")) == 3){
+			if(PlayerPrefs.GetInt("macchina") == 3){
 
 
 				#region stats
@@ -226,7 +226,7 @@ public class agil_car : MonoBehaviour {
 				
 				// The sum of fitted levels across the three upgrades, limited to 7. It is read
 				// once per pass, before any +/- click in that pass.
-				int total = PlayerPrefs.GetInt(("agil_motore")) + PlayerPrefs.GetInt(("agil_sterzo")) + PlayerPrefs.GetInt(("agil_susp"));
+				int total = PlayerPrefs.GetInt("agil_motore") + PlayerPrefs.GetInt("agil_sterzo") + PlayerPrefs.GetInt("agil_susp");
 				
 				GUI.Label(new Rect(0, Screen.height*0.55f, Screen.width*0.23f, Screen.height*0.34f), "installed  " + total + " / 7", menulabel2);
 
@@ -234,7 +234,7 @@ public class agil_car : MonoBehaviour {
 				#region sbloccaggio colori
 				// A car is owned when its index is at or below "macchina_sbloccato". Only owned
 				// cars get colours, rims and upgrades.
-				if(PlayerPrefs.GetInt(("macchina_sbloccato")) >= PlayerPrefs.GetInt(("macchina"))){
+				if(PlayerPrefs.GetInt("macchina_sbloccato") >= PlayerPrefs.GetInt("macchina")){
 				
 					GUI.Label(new Rect(Screen.width*0.06f, Screen.height*0.79f, Screen.width*0.5f, Screen.height*0.1f), "colors", menulabel);
 
@@ -248,17 +248,17 @@ public class agil_car : MonoBehaviour {
 
 					// Only the first locked colour, one past the highest unlocked, can be bought.
 					// Colours must be unlocked in order.
-					if (colorescelto == PlayerPrefs.GetInt(("agil_colore_sbloccato")) + 1){
+					if (colorescelto == PlayerPrefs.GetInt("agil_colore_sbloccato") + 1){
 
 						GUI.Label(new Rect(Screen.width*0.55f, Screen.height*0.79f, Screen.width*0.5f, Screen.height*0.1f), "cost: 7000", menulabel);
 
 
 						if (GUI.Button(new Rect(Screen.width*0.91f, Screen.height*0.91f, Screen.width*0.08f, Screen.height*0.07f), "buy", button)) {
 							
-							if (PlayerPrefs.GetInt(("soldi")) >= 7000){
+							if (PlayerPrefs.GetInt("soldi") >= 7000){
 
-								PlayerPrefs.SetInt(("soldi"), PlayerPrefs.GetInt(("soldi")) - 7000);
-								PlayerPrefs.SetInt(("agil_colore_sbloccato"), PlayerPrefs.GetInt(("agil_colore_sbloccato")) + 1);
+								PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi") - 7000);
+								PlayerPrefs.SetInt("agil_colore_sbloccato", PlayerPrefs.GetInt("agil_colore_sbloccato") + 1);
 
 								ding();
 							}
@@ -272,17 +272,17 @@ public class agil_car : MonoBehaviour {
 					}
 
 					// Rims follow the same rule as colours: only the next locked one is for sale.
-					if (cerchionescelto == PlayerPrefs.GetInt(("agil_cerchione_sbloccato")) + 1){
+					if (cerchionescelto == PlayerPrefs.GetInt("agil_cerchione_sbloccato") + 1){
 						
 						GUI.Label(new Rect(Screen.width*0.55f, Screen.height*0.02f, Screen.width*0.5f, Screen.height*0.1f), "cost: 10000", menulabel);
 						
 						
 						if (GUI.Button(new Rect(Screen.width*0.91f, Screen.height*0.14f, Screen.width*0.08f, Screen.height*0.07f), "buy", button)) {
 							
-							if (PlayerPrefs.GetInt(("soldi")) >= 10000){
+							if (PlayerPrefs.GetInt("soldi") >= 10000){
 								
-								PlayerPrefs.SetInt(("soldi"), PlayerPrefs.GetInt(("soldi")) - 10000);
-								PlayerPrefs.SetInt(("agil_cerchione_sbloccato"), PlayerPrefs.GetInt(("agil_cerchione_sbloccato")) + 1);
+								PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi") - 10000);
+								PlayerPrefs.SetInt("agil_cerchione_sbloccato", PlayerPrefs.GetInt("agil_cerchione_sbloccato") + 1);
 								
 								ding();
 							}
@@ -302,7 +302,7 @@ public class agil_car : MonoBehaviour {
 					
 					// Engine levels cost 12000, 20000, 28000, then 36000. There are four levels in
 					// all.
-					int costomotore = 12000 + 8000*PlayerPrefs.GetInt(("agil_motore_sbloccato"));
+					int costomotore = 12000 + 8000*PlayerPrefs.GetInt("agil_motore_sbloccato");
 
 					GUI.Label(new Rect(0, Screen.height*0.045f, Screen.width*0.23f, Screen.height*0.04f), "engine ", menulabel);
 									
@@ -311,19 +311,19 @@ public class agil_car : MonoBehaviour {
 					// Bar offset for the unlocked level. The bar is drawn at this value minus its
 					// full width, so level 0 sits fully off the left and level 4 fills the track.
 					// For example, level 2 shows half the bar.
-					float barrasbloccatomotore = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_motore_sbloccato"))/4;
+					float barrasbloccatomotore = Screen.width*0.23f*PlayerPrefs.GetInt("agil_motore_sbloccato")/4;
 					
 					GUI.Label(new Rect(barrasbloccatomotore - Screen.width*0.23f, Screen.height*0.09f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
 					
 					
 					// The buy button disappears once four levels are unlocked. The && keeps it
 					// from being drawn at all at that point.
-					if (PlayerPrefs.GetInt(("agil_motore_sbloccato")) < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.125f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + costomotore + ")", button)) {
+					if (PlayerPrefs.GetInt("agil_motore_sbloccato") < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.125f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + costomotore + ")", button)) {
 						
-						if (PlayerPrefs.GetInt(("soldi")) >= costomotore){
+						if (PlayerPrefs.GetInt("soldi") >= costomotore){
 							
-							PlayerPrefs.SetInt(("soldi"), PlayerPrefs.GetInt(("soldi")) - costomotore);
-							PlayerPrefs.SetInt(("agil_motore_sbloccato"), PlayerPrefs.GetInt(("agil_motore_sbloccato")) + 1);
+							PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi") - costomotore);
+							PlayerPrefs.SetInt("agil_motore_sbloccato", PlayerPrefs.GetInt("agil_motore_sbloccato") + 1);
 							
 							ding();
 						}
@@ -336,23 +336,23 @@ public class agil_car : MonoBehaviour {
 					}
 					
 					// Suspension levels cost 6000, 12000, 18000, then 24000.
-					int costosusp= 6000 + 6000*PlayerPrefs.GetInt(("agil_susp_sbloccato"));
+					int costosusp= 6000 + 6000*PlayerPrefs.GetInt("agil_susp_sbloccato");
 
 					GUI.Label(new Rect(0, Screen.height*0.2f, Screen.width*0.23f, Screen.height*0.04f), "suspensions ", menulabel);
 					
 					
 					GUI.Label(new Rect(0, Screen.height*0.24f, Screen.width*0.23f, Screen.height*0.03f), "", baseslider);
 					
-					float barrasbloccatosusp = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_susp_sbloccato"))/4;
+					float barrasbloccatosusp = Screen.width*0.23f*PlayerPrefs.GetInt("agil_susp_sbloccato")/4;
 					
 					GUI.Label(new Rect(barrasbloccatosusp - Screen.width*0.23f, Screen.height*0.245f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
 					
-					if (PlayerPrefs.GetInt(("agil_susp_sbloccato")) < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.28f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + costosusp + ")", button)) {
+					if (PlayerPrefs.GetInt("agil_susp_sbloccato") < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.28f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + costosusp + ")", button)) {
 						
-						if (PlayerPrefs.GetInt(("soldi")) >= costosusp){
+						if (PlayerPrefs.GetInt("soldi") >= costosusp){
 							
-							PlayerPrefs.SetInt(("soldi"), PlayerPrefs.GetInt(("soldi")) - costosusp);
-							PlayerPrefs.SetInt(("agil_susp_sbloccato"), PlayerPrefs.GetInt(("agil_susp_sbloccato")) + 1);
+							PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi") - costosusp);
+							PlayerPrefs.SetInt("agil_susp_sbloccato", PlayerPrefs.GetInt("agil_susp_sbloccato") + 1);
 							
 							ding();
 						}
@@ -366,23 +366,23 @@ public class agil_car : MonoBehaviour {
 
 
 					// Steering levels cost 10000, 17000, 24000, then 31000.
-					int costosterzo = 10000 + 7000 * PlayerPrefs.GetInt(("agil_sterzo_sbloccato"));
+					int costosterzo = 10000 + 7000 * PlayerPrefs.GetInt("agil_sterzo_sbloccato");
 
 					GUI.Label(new Rect(0, Screen.height*0.35f, Screen.width*0.23f, Screen.height*0.04f), "steering ", menulabel);
 
 					
 					GUI.Label(new Rect(0, Screen.height*0.39f, Screen.width*0.23f, Screen.height*0.03f), "", baseslider);
 					
-					float barrasbloccatosterzo = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_sterzo_sbloccato"))/4;
+					float barrasbloccatosterzo = Screen.width*0.23f*PlayerPrefs.GetInt("agil_sterzo_sbloccato")/4;
 					
 					GUI.Label(new Rect(barrasbloccatosterzo - Screen.width*0.23f, Screen.height*0.395f, Screen.width*0.23f, Screen.height*0.02f), "", topslider);
 					
-					if (PlayerPrefs.GetInt(("agil_sterzo_sbloccato")) < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.43f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + (costosterzo) + ")", button)) {
+					if (PlayerPrefs.GetInt("agil_sterzo_sbloccato") < 4 && GUI.Button(new Rect(Screen.width*0.015f, Screen.height*0.43f, Screen.width*0.2f, Screen.height*0.055f), "buy (" + (costosterzo) + ")", button)) {
 						
-						if (PlayerPrefs.GetInt(("soldi")) >= costosterzo){
+						if (PlayerPrefs.GetInt("soldi") >= costosterzo){
 							
-							PlayerPrefs.SetInt(("soldi"), PlayerPrefs.GetInt(("soldi")) - costosterzo);
-							PlayerPrefs.SetInt(("agil_sterzo_sbloccato"), PlayerPrefs.GetInt(("agil_sterzo_sbloccato")) + 1);
+							PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi") - costosterzo);
+							PlayerPrefs.SetInt("agil_sterzo_sbloccato", PlayerPrefs.GetInt("agil_sterzo_sbloccato") + 1);
 							
 							ding();
 						}
@@ -397,7 +397,7 @@ public class agil_car : MonoBehaviour {
 
 					// The second group of bars shows fitted levels, as opposed to unlocked levels.
 					// Each bar uses the same quarter-per-level scale.
-					float barrainstallatomotore = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_motore"))/4;
+					float barrainstallatomotore = Screen.width*0.23f*PlayerPrefs.GetInt("agil_motore")/4;
 					
 					GUI.Label(new Rect(0, Screen.height*0.59f, Screen.width*0.23f, Screen.height*0.04f), "engine ", menulabel);
 					
@@ -410,7 +410,7 @@ public class agil_car : MonoBehaviour {
 					if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.59f, Screen.width*0.035f, Screen.height*0.04f), "-", button)) {
 
 						click();
-						PlayerPrefs.SetInt(("agil_motore"), Mathf.Max(0, PlayerPrefs.GetInt(("agil_motore")) - 1));
+						PlayerPrefs.SetInt("agil_motore", Mathf.Max(0, PlayerPrefs.GetInt("agil_motore") - 1));
 					}
 
 
@@ -421,15 +421,15 @@ public class agil_car : MonoBehaviour {
 
 						click();
 						
-						if(PlayerPrefs.GetInt(("agil_motore_sbloccato")) >= PlayerPrefs.GetInt(("agil_motore")) + 1){
+						if(PlayerPrefs.GetInt("agil_motore_sbloccato") >= PlayerPrefs.GetInt("agil_motore") + 1){
 
-							PlayerPrefs.SetInt(("agil_motore"), Mathf.Max(0, PlayerPrefs.GetInt(("agil_motore")) + 1));
+							PlayerPrefs.SetInt("agil_motore", Mathf.Max(0, PlayerPrefs.GetInt("agil_motore") + 1));
 						}
 					}	
 	
 					
 					
-					float barrainstallatosusp = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_susp"))/4;
+					float barrainstallatosusp = Screen.width*0.23f*PlayerPrefs.GetInt("agil_susp")/4;
 					
 					GUI.Label(new Rect(0, Screen.height*0.7f, Screen.width*0.23f, Screen.height*0.04f), "suspension ", menulabel);
 					
@@ -441,21 +441,21 @@ public class agil_car : MonoBehaviour {
 					if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.7f, Screen.width*0.035f, Screen.height*0.04f), "-", button)) {
 						
 						click();
-						PlayerPrefs.SetInt(("agil_susp"), Mathf.Max(0, PlayerPrefs.GetInt(("agil_susp")) - 1));
+						PlayerPrefs.SetInt("agil_susp", Mathf.Max(0, PlayerPrefs.GetInt("agil_susp") - 1));
 					}
 
 					
 					if (total < 7 && GUI.Button(new Rect(Screen.width*0.195f, Screen.height*0.7f, Screen.width*0.035f, Screen.height*0.04f), "+", button)) {
 
 						click();
-						if(PlayerPrefs.GetInt(("agil_susp_sbloccato")) >= PlayerPrefs.GetInt(("agil_susp")) + 1){
+						if(PlayerPrefs.GetInt("agil_susp_sbloccato") >= PlayerPrefs.GetInt("agil_susp") + 1){
 
-							PlayerPrefs.SetInt(("agil_susp"), Mathf.Max(0, PlayerPrefs.GetInt(("agil_susp")) + 1));
+							PlayerPrefs.SetInt("agil_susp", Mathf.Max(0, PlayerPrefs.GetInt("agil_susp") + 1));
 						}
 					}	
 					
 					
-					float barrainstallatosterzo = Screen.width*0.23f*PlayerPrefs.GetInt(("agil_sterzo"))/4;
+					float barrainstallatosterzo = Screen.width*0.23f*PlayerPrefs.GetInt("agil_sterzo")/4;
 					
 					GUI.Label(new Rect(0, Screen.height*0.81f, Screen.width*0.23f, Screen.height*0.04f), "steering ", menulabel);
 					
@@ -467,16 +467,16 @@ public class agil_car : MonoBehaviour {
 					if (GUI.Button(new Rect(Screen.width*0.005f, Screen.height*0.81f, Screen.width*0.035f, Screen.height*0.04f), "-", button)) {
 						
 						click();
-						PlayerPrefs.SetInt(("agil_sterzo"), Mathf.Max(0, PlayerPrefs.GetInt(("agil_sterzo")) - 1));
+						PlayerPrefs.SetInt("agil_sterzo", Mathf.Max(0, PlayerPrefs.GetInt("agil_sterzo") - 1));
 					}
 
 					
 					if (total < 7 && GUI.Button(new Rect(Screen.width*0.195f, Screen.height*0.81f, Screen.width*0.035f, Screen.height*0.04f), "+", button)) {
 
 						click();
-						if(PlayerPrefs.GetInt(("agil_sterzo_sbloccato")) >= PlayerPrefs.GetInt(("agil_sterzo")) + 1){
+						if(PlayerPrefs.GetInt("agil_sterzo_sbloccato") >= PlayerPrefs.GetInt("agil_sterzo") + 1){
 
-							PlayerPrefs.SetInt(("agil_sterzo"),Mathf.Max(0, PlayerPrefs.GetInt(("agil_sterzo")) + 1));
+							PlayerPrefs.SetInt("agil_sterzo",Mathf.Max(0, PlayerPrefs.GetInt("agil_sterzo") + 1));
 						}
 					}	
 					
@@ -489,16 +489,16 @@ public class agil_car : MonoBehaviour {
 				
 					// Only the next car after the highest owned one can be bought. Cars further
 					// along show their price in a box that cannot be clicked.
-					if (PlayerPrefs.GetInt(("macchina_sbloccato")) + 1 == PlayerPrefs.GetInt(("macchina"))){
+					if (PlayerPrefs.GetInt("macchina_sbloccato") + 1 == PlayerPrefs.GetInt("macchina")){
 
 
 						if (GUI.Button(new Rect(Screen.width*0.55f, Screen.height*0.85f, Screen.width*0.2f, Screen.height*0.1f), "buy (" + costomacchina + ")", button)) {
 							
-							if (PlayerPrefs.GetInt(("soldi")) >= costomacchina){
+							if (PlayerPrefs.GetInt("soldi") >= costomacchina){
 								
-								PlayerPrefs.SetInt(("soldi"), PlayerPrefs.GetInt(("soldi")) - costomacchina);
+								PlayerPrefs.SetInt("soldi", PlayerPrefs.GetInt("soldi") - costomacchina);
 
-								PlayerPrefs.SetInt(("macchina_sbloccato"), PlayerPrefs.GetInt(("macchina_sbloccato")) + 1);
+								PlayerPrefs.SetInt("macchina_sbloccato", PlayerPrefs.GetInt("macchina_sbloccato") + 1);
 							
 								
 								ding();
@@ -513,7 +513,7 @@ public class agil_car : MonoBehaviour {
 						
 					}
 					
-					else if (PlayerPrefs.GetInt(("macchina")) > PlayerPrefs.GetInt(("macchina_sbloccato")) + 1) { 
+					else if (PlayerPrefs.GetInt("macchina") > PlayerPrefs.GetInt("macchina_sbloccato") + 1) { 
 						
 						GUI.Label(new Rect(Screen.width*0.55f, Screen.height*0.85f, Screen.width*0.2f, Screen.height*0.1f), "buy (" + costomacchina + ")", box);
 					}
@@ -525,7 +525,7 @@ public class agil_car : MonoBehaviour {
 				
 				// The slide-in is triggered once, on entering the garage with this car. entrata
 				// then blocks it from repeating every pass.
-				if(!entrata && statomenu.garage && PlayerPrefs.GetInt(("macchina"), 0) == 3){
+				if(!entrata && statomenu.garage && PlayerPrefs.GetInt("macchina", 0) == 3){
 					
 					garagemenu.enterRight(0.3f);
 					entrata = true;
@@ -537,11 +537,11 @@ public class agil_car : MonoBehaviour {
 					entrata = false;
 
 					//ripristino l'aspetto se esco senza equipaggiare la scelta
-					if (colorescelto > PlayerPrefs.GetInt(("agil_colore_sbloccato"))) {
+					if (colorescelto > PlayerPrefs.GetInt("agil_colore_sbloccato")) {
 						
 						colorescelto = coloreiniziale;
 					}
-					if (cerchionescelto > PlayerPrefs.GetInt(("agil_cerchione_sbloccato"))) {
+					if (cerchionescelto > PlayerPrefs.GetInt("agil_cerchione_sbloccato")) {
 						
 						cerchionescelto = cerchioneiniziale;
 					}
@@ -552,10 +552,10 @@ public class agil_car : MonoBehaviour {
 
 				// Written on every pass so the showroom car always matches the grid. While
 				// browsing, a locked preview index can sit in the save until the garage is left.
-				PlayerPrefs.SetInt(("agil_colore"), colorescelto);
+				PlayerPrefs.SetInt("agil_colore", colorescelto);
 				materiale.mainTexture = colori[colorescelto];
 
-				PlayerPrefs.SetInt(("agil_cerchione"), cerchionescelto);
+				PlayerPrefs.SetInt("agil_cerchione", cerchionescelto);
 				materialecerchioni.mainTexture = coloricerchioni[cerchionescelto];
 			}
 		}
