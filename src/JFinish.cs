@@ -399,7 +399,7 @@ public class JFinish : MonoBehaviour
 
 			GUI.Label (new Rect (Screen.width*0.44f, Screen.height * 0.02f, Screen.width * 0.35f,
 			                         Screen.height * 0.25f), 
-			           string.Empty+FmtTime (tempo - passTime),
+			           FmtTime (tempo - passTime),
 			           stile2);
 
 			GUI.Label (new Rect (Screen.width*0.8f, Screen.height * 0.02f, Screen.width * 0.35f,
@@ -409,7 +409,7 @@ public class JFinish : MonoBehaviour
 			
 			GUI.Label (new Rect (Screen.width*0.85f, Screen.height * 0.08f, Screen.width * 0.35f,
 			                         Screen.height * 0.25f), 
-			           string.Empty+FmtTime (tempo - startTime),
+			           FmtTime (tempo - startTime),
 			           stile2);
 
 			if (bestTime > 0) 
@@ -491,7 +491,7 @@ public class JFinish : MonoBehaviour
 			// and reports the score on every GUI call.
 			if(newrecord==true)
 			{
-				#region Leaderboard_ideally_1var_
+				#region Leaderboard
 
 				//saving the record of the player and reporting it to the leaderboard
 				//of the track race
@@ -608,7 +608,7 @@ public class JFinish : MonoBehaviour
 			       Screen.width * 0.5f, Screen.height * 0.5f), "best lap", stile3);
 
 				GUI.Label(new Rect(Screen.width * 0.23f, Screen.height* 0.07f,
-				    Screen.width * 0.5f, Screen.height * 0.5f), string.Empty +FmtTime(bestTime), stileFinito);
+				    Screen.width * 0.5f, Screen.height * 0.5f), FmtTime(bestTime), stileFinito);
 
 			}
 			else
@@ -617,7 +617,7 @@ public class JFinish : MonoBehaviour
 				                   Screen.width * 0.5f, Screen.height * 0.5f), "best lap", stile3);
 				
 				GUI.Label(new Rect(Screen.width * 0.23f, Screen.height* 0.07f, 
-				                   Screen.width * 0.5f, Screen.height * 0.5f), string.Empty +"0:00:00", stileFinito);
+				                   Screen.width * 0.5f, Screen.height * 0.5f), "0:00:00", stileFinito);
 				
 			}                    
 
@@ -629,7 +629,7 @@ public class JFinish : MonoBehaviour
 			// record shows the stored value loaded in Start, or the new one once it has been saved
 			// above.
 			GUI.Label(new Rect(Screen.width * 0.23f, Screen.height* 0.17f, 
-			                   Screen.width * 0.5f, Screen.height * 0.5f), string.Empty +FmtTime(record), stileFinito);
+			                   Screen.width * 0.5f, Screen.height * 0.5f), FmtTime(record), stileFinito);
 
 
 			//displaying the new record happened, in the finish menu of the race
@@ -640,7 +640,7 @@ public class JFinish : MonoBehaviour
 
 
 			GUI.Label(new Rect(Screen.width * 0.27f, Screen.height* 0.29f, 
-			                   Screen.width * 0.46f, Screen.height * 0.5f), string.Empty +Application.loadedLevelName, stile2);
+			                   Screen.width * 0.46f, Screen.height * 0.5f), Application.loadedLevelName, stile2);
 
 
 			GUI.Label(new Rect(Screen.width * 0.69f, Screen.height* 0.12f, 
