@@ -286,12 +286,8 @@ public class selezionatore : MonoBehaviour {
 				if(GUI.Button(new Rect(Screen.width*.3f, Screen.height*0, Screen.width*.1f, Screen.height*.1f), gira,labelStyle)){
 					
 					// Reset stops the car, points it at the finish target and moves it one unit
-					// above the last recorded position. temprot is computed but never applied.
+					// above the last recorded position.
 					car.velocity = Vector3.zero;
-					Vector3 temprot = transform.localRotation.eulerAngles;
-					temprot.x = 0;
-					temprot.y = Mathf.Repeat(temprot.y + Input.GetAxis("Horizontal") * 5, 360);
-					temprot.z = 0;
 					car.transform.LookAt(finish.Target());
 					car.transform.localPosition = GameObject.FindWithTag("macchina").GetComponent<JControlledCar>().lastposition + Vector3.up;
 					
@@ -475,13 +471,6 @@ public class selezionatore : MonoBehaviour {
 		GUI.Label(new Rect(Screen.width*.28f, Screen.height*.26f, Screen.width*.3f, Screen.height*.13f), "steering \n \nsensitivity", labelStyle);
 		// The slider reads and writes the preference every frame, range 1 to 3, default 1.5.
 		PlayerPrefs.SetFloat("sensitivity", GUI.HorizontalSlider(new Rect(Screen.width*.45f,Screen.height*.31f,Screen.width*.3f,Screen.height*.04f), PlayerPrefs.GetFloat("sensitivity", 1.5f), 1, 3,barStyle,barbuttonStyle));
-		
-		// Rounds to two decimals, for example 1.4567 becomes 1.46.
-		float value = PlayerPrefs.GetFloat("sensitivity") * 100;
-		
-		value = Mathf.Round (value);
-		
-		value = value/100;
 		
 		
 		//gestione qualit
