@@ -84,11 +84,11 @@ public class carica : MonoBehaviour {
 		//orario e nebbia, a giro
 		if(GUI.Button(new Rect(Screen.width*.3f, Screen.height*.72f, Screen.width*.18f, Screen.height*.1f), "time: " + orari[PlayerPrefs.GetInt("orario", 1)], buttonStyle)){
 			click();
-			PlayerPrefs.SetInt("orario", (PlayerPrefs.GetInt("orario", 1) + 1) % 4);
+			PlayerPrefs.SetInt("orario", (PlayerPrefs.GetInt("orario", 1) + 1) % orari.Length);
 		}
 		if(GUI.Button(new Rect(Screen.width*.5f, Screen.height*.72f, Screen.width*.18f, Screen.height*.1f), "fog: " + nebbie[PlayerPrefs.GetInt("nebbia", 1)], buttonStyle)){
 			click();
-			PlayerPrefs.SetInt("nebbia", (PlayerPrefs.GetInt("nebbia", 1) + 1) % 3);
+			PlayerPrefs.SetInt("nebbia", (PlayerPrefs.GetInt("nebbia", 1) + 1) % nebbie.Length);
 		}
 		
 		//accesso alla classifica
