@@ -27,7 +27,7 @@ public class orario : MonoBehaviour {
 			//rotazione magica
 			transform.Rotate(8.224301f, 29.5206f, 196.0316f);
 			
-			//intensit
+			//intensità
 			light.intensity = 2f;
 			
 			//colore
@@ -79,7 +79,7 @@ public class orario : MonoBehaviour {
 			
 		}
 		
-		//scegli quanta nebbia c' in base al tempo
+		//scegli quanta nebbia c'è in base al tempo
 		if(PlayerPrefs.GetInt("nebbia",1) == 0){
 			
 			//poca nebbia

@@ -176,7 +176,7 @@ public class selezionatore : MonoBehaviour {
 		// The engine volume is saved before any muting so that turning sfx back on restores it.
 		startvolume = audiomacchina.volume;
 		
-		//se sfx  "off", assegna volume 0 ai vari audio
+		//se sfx è "off", assegna volume 0 ai vari audio
 		if(PlayerPrefs.GetInt("sfx",1) == 0){
 			
 			audiomacchina.volume = 0;
@@ -201,7 +201,7 @@ public class selezionatore : MonoBehaviour {
 			
 		}
 		
-		//se music  "off", assegna audio off
+		//se music è "off", assegna audio off
 		if(PlayerPrefs.GetInt("music",1) == 0){
 			GameObject.Find("CONTAGIRI").GetComponent<AudioSource>().Stop();
 			
@@ -211,7 +211,7 @@ public class selezionatore : MonoBehaviour {
 			
 		}
 		
-		//se shadow  "off", spegni le ombre
+		//se shadow è "off", spegni le ombre
 		if(PlayerPrefs.GetInt("shadow",1) == 0){
 			
 			sun.shadows = LightShadows.None;
@@ -467,13 +467,13 @@ public class selezionatore : MonoBehaviour {
 		}
 		
 		
-		//slider sensibilt sterzo
+		//slider sensibilità sterzo
 		GUI.Label(new Rect(Screen.width*.28f, Screen.height*.26f, Screen.width*.3f, Screen.height*.13f), "steering \n \nsensitivity", labelStyle);
 		// The slider reads and writes the preference every frame, range 1 to 3, default 1.5.
 		PlayerPrefs.SetFloat("sensitivity", GUI.HorizontalSlider(new Rect(Screen.width*.45f,Screen.height*.31f,Screen.width*.3f,Screen.height*.04f), PlayerPrefs.GetFloat("sensitivity", 1.5f), 1, 3,barStyle,barbuttonStyle));
 		
 		
-		//gestione qualit
+		//gestione qualità
 		if(PlayerPrefs.GetInt("quality", 1) == 0){
 			
 			// Quality button applies the next level and stores it, so the level and the preference
