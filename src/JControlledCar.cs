@@ -30,7 +30,7 @@ public class JControlledCar : JCar {
 	void Awake()
 	{
 		selezionatore = GameObject.Find("CAMERE").GetComponent<selezionatore>();
-		finish =  (JFinish) GameObject.Find("finish").GetComponent(typeof(JFinish));
+		finish = GameObject.Find("finish").GetComponent<JFinish>();
 		Time.timeScale = 1f;
 		potenzamotore = torque;
 		sgomma = GameObject.Find("Sun").GetComponent<AudioSource>();

@@ -168,7 +168,7 @@ public class selezionatore : MonoBehaviour {
 		//variabili per la posizione
 		macchina = GameObject.FindWithTag("macchina").GetComponent<JCar>();
 		
-		car = (Rigidbody)GameObject.FindWithTag ("macchina").GetComponent (typeof(Rigidbody));
+		car = GameObject.FindWithTag ("macchina").GetComponent<Rigidbody>();
 		
 		//sorgente audio
 		audiomacchina = GameObject.FindWithTag("macchina").GetComponent<AudioSource>();
